@@ -3,7 +3,7 @@ using System.Collections;
 
 public class Car_btn_contrl : MonoBehaviour {
 
-	private NewDriving newDriving;
+	private NewDriving_net newDriving;
 	public GameObject local_Car;
 	public GameObject ShowProgress_01;
 	public GameObject ShowProgress_02;
@@ -22,7 +22,7 @@ public class Car_btn_contrl : MonoBehaviour {
 
 	public void assign_NewDriving_of_local_Car( GameObject Car ) {
 		local_Car = Car;
-		newDriving = Car.GetComponent<NewDriving>();
+		newDriving = Car.GetComponent<NewDriving_net>();
 	}
 
 	void Start () {
@@ -69,6 +69,7 @@ public class Car_btn_contrl : MonoBehaviour {
 		if(start_record_touchPoint_time) {
 			can_have_start_danqi = true;
 		}
+		NewDriving_net.is_can_motor = true;
 		newDriving.ButtonPress_throttle_forward();
 	}
 	
@@ -81,6 +82,7 @@ public class Car_btn_contrl : MonoBehaviour {
 	}
 
 	void btn_backward_onPress() {
+		NewDriving_net.is_can_motor = true;
 		newDriving.ButtonPress_throttle_back();
 	}
 	

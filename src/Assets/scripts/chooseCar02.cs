@@ -589,8 +589,8 @@ public class chooseCar02 : MonoBehaviour {
 		
 		mainCamera.SetActive( true );
 		
-		NewDriving.run_into_wall = false;
-		NewDriving.throttle_is_pressed = false;
+		NewDriving_net.run_into_wall = false;
+		NewDriving_net.throttle_is_pressed = false;
 		
 		switch(chooseMap02.current_showMap) {
 		

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 public class Billboard : MonoBehaviour
 {
     public static string WEB_IP = "203.0.113.10:8083";
-    public const string READ_IP_URL = "http://config.example/ttbcdWebIP.txt";
+    public static string READ_IP_URL = "http://config.example/ttbcdWebIP.txt";
     public static string NOTICE_URL = "http://" + WEB_IP + "/notice_mm.txt";
     public static string BILLBOARD_URL = "http://" + WEB_IP + "/Billboard.aspx";
 

@@ -194,7 +194,7 @@ public class chooseCar03 : MonoBehaviour {
 		StartCoroutine(handle_hide_chooseCar());
 	    Panel_Modify_Car.SetActiveRecursively(true);
 		
-		Panel_Modify_Car.GetComponent<modify_Car>().contrl_show_on_enter();
+		Panel_Modify_Car.GetComponent<Car_modify>().contrl_show_on_enter();
 		
     }
 	

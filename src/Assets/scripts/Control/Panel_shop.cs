@@ -7,7 +7,7 @@ public class Panel_shop : MonoBehaviour
 	public GameObject IAP_Obj;		private IAPTools IAP_Tools;
 	public GameObject Panel_chooseMap; private chooseMap02 ChooseMap02;
 	public GameObject Panel_chooseCar; private chooseCar03 ChooseCar03;
-	public GameObject Panel_Modify_Car; private modify_Car Modify_Car;
+	public GameObject Panel_Modify_Car; private Car_modify Modify_Car;
 
 
 
@@ -25,7 +25,7 @@ public class Panel_shop : MonoBehaviour
 		
 		ChooseMap02  = Panel_chooseMap. 	GetComponent<chooseMap02>();
 		ChooseCar03  = Panel_chooseCar. 	GetComponent<chooseCar03>();
-		Modify_Car   = Panel_Modify_Car. 	GetComponent<modify_Car>(); 
+		Modify_Car   = Panel_Modify_Car. 	GetComponent<Car_modify>(); 
 
 
 
@@ -57,7 +57,7 @@ public class Panel_shop : MonoBehaviour
 		ChooseMap02.enable_input_name();
 		
 		chooseCar03.is_showing_2rd_screen = false;
-		modify_Car.is_showing_2rd_screen  = false;
+		Car_modify.is_showing_2rd_screen  = false;
 		
 		
 		
@@ -93,7 +93,7 @@ public class Panel_shop : MonoBehaviour
 		ChooseMap02.enable_input_name();
 		
 		chooseCar03.is_showing_2rd_screen = false;
-		modify_Car.is_showing_2rd_screen  = false;
+		Car_modify.is_showing_2rd_screen  = false;
 		
 		
 		

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Car_modify : MonoBehaviour {
+public partial class Car_modify : MonoBehaviour {
 	public GameObject IAPObj;
 	private IAPTools IAP_Tools;
 

@@ -19,18 +19,8 @@ public static class Program
 			else if (args[i] == "--script") script = args[i + 1];
 			else { Console.Error.WriteLine("usage: example [--server URL] [--prefs FILE] [--script FILE]"); return 2; }
 
-		GameServer.Server own = server == null ? GameServer.Server.Start(0) : null;
-		string baseUrl = own != null ? own.BaseUrl : server;
-		string hostPort = baseUrl.Substring(baseUrl.IndexOf("//", StringComparison.Ordinal) + 2);
-		Billboard.WEB_IP = hostPort;
-		Billboard.READ_IP_URL = baseUrl + "/ttbcdWebIP.txt";
-		Billboard.NOTICE_URL = "http://" + hostPort + "/notice_mm.txt";
-		Billboard.BILLBOARD_URL = "http://" + hostPort + "/Billboard.aspx";
-
-		Engine.PrefsFile = prefs;
+		GameServer.Server own = Boot(server, prefs);
 		Engine.Report = Console.WriteLine;
-		FrontScenes.Register(baseUrl);
-		RaceScenes.Register();
 
 		TextReader input = script != null ? new StreamReader(script) : Console.In;
 		Run(() => Engine.LoadScene(FrontScenes.First));
@@ -46,6 +36,24 @@ public static class Program
 		return 0;
 	}
 
+	// Starts the server stand-in unless a server is given, points the game's server settings at it, keeps PlayerPrefs in
+	// the prefs file and registers the scenes. Returns the in-process server, or null.
+	public static GameServer.Server Boot(string server, string prefs)
+	{
+		GameServer.Server own = server == null ? GameServer.Server.Start(0) : null;
+		string baseUrl = own != null ? own.BaseUrl : server;
+		string hostPort = baseUrl.Substring(baseUrl.IndexOf("//", StringComparison.Ordinal) + 2);
+		Billboard.WEB_IP = hostPort;
+		Billboard.READ_IP_URL = baseUrl + "/ttbcdWebIP.txt";
+		Billboard.NOTICE_URL = "http://" + hostPort + "/notice_mm.txt";
+		Billboard.BILLBOARD_URL = "http://" + hostPort + "/Billboard.aspx";
+
+		Engine.PrefsFile = prefs;
+		FrontScenes.Register(baseUrl);
+		RaceScenes.Register();
+		return own;
+	}
+
 	static void Run(Action a)
 	{
 		try { a(); }
@@ -56,7 +64,7 @@ public static class Program
 		}
 	}
 
-	static void Command(string line)
+	public static void Command(string line)
 	{
 		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string rest = w.Length > 1 ? line.Substring(line.IndexOf(' ') + 1).Trim() : "";

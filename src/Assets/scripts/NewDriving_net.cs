@@ -154,7 +154,7 @@ public class NewDriving_net : MonoBehaviour {
 		rigidbody.velocity = forward * new_speed + Vector3.up * ( velocity.y - forward.y * speed );
 	}
 
-	float move_towards( float current, float target, float max_delta ){
+	public static float move_towards( float current, float target, float max_delta ){
 		if( current < target ){
 			current += max_delta;
 			if( current > target ){

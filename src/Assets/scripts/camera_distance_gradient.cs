@@ -36,28 +36,12 @@ public class camera_distance_gradient : MonoBehaviour {
 		}
 
 		float step = gradient_speed * Time.deltaTime;
-		smooth_follow.distance = move_towards( smooth_follow.distance, target_distance, step );
-		smooth_follow.height = move_towards( smooth_follow.height, target_height, step * height_add_for_forward / distance_add_for_forward );
+		smooth_follow.distance = NewDriving_net.move_towards( smooth_follow.distance, target_distance, step );
+		smooth_follow.height = NewDriving_net.move_towards( smooth_follow.height, target_height, step * height_add_for_forward / distance_add_for_forward );
 
 		if( smooth_follow.distance == target_distance && smooth_follow.height == target_height ){
 			is_changing = false;
 		}
-	}
-
-	float move_towards( float current, float target, float max_delta ){
-		if( current < target ){
-			current += max_delta;
-			if( current > target ){
-				current = target;
-			}
-		}
-		else if( current > target ){
-			current -= max_delta;
-			if( current < target ){
-				current = target;
-			}
-		}
-		return current;
 	}
 
 	public void set_para_for_start_forward(){

@@ -12,16 +12,17 @@ namespace GameServer
 	/// <summary>The game's web server, kept in memory for the run, on http://127.0.0.1:PORT/.</summary>
 	public class Server
 	{
-		// What the stand-in chose where the scripts give no numbers (the game's price tables live in the missing totalALL_net).
+		// The game's prices (totalALL_net.carPriceNew, Map_price, level_up_price), by the itemID the game sends (its index - 1 for cars and maps).
 		public const int CarCount = 9;                    // YXBBuyCar itemID 0..8 (chooseCar03 sends current_showCar-1)
-		public const int MapCount = 3;                    // YXBBuyMap itemID 0..2, Billboard mapID 0..2
+		public const int MapCount = 3;                    // YXBBuyMap itemID 0..2 (chooseMap02 sends map-1), Billboard mapID 0..2
 		public const int MaxTuningLevel = 5;              // Car_modify stops at level 5
-		public static readonly int[] CarPrices = { 0, 1000, 2000, 3000, 4000, 5000, 6000, 8000, 10000 };
+		public static readonly int[] CarPrices = { 0, 1000, 1500, 2000, 2500, 3000, 4000, 5000, 6000 };
 		public static readonly int[] MapPrices = { 0, 1000, 2000 };
-		public static readonly int[] TuningPrices = { 100, 200, 300, 400, 500 }; // price of the step up from level 0..4
+		public static readonly int[] TuningPrices = { 200, 400, 600, 800, 1000 }; // price of the step up from level 0..4
 		public const int StartSilverMoney = 1000;         // YXB, the coins the game spends (Login's silverMoney -> temp_your_money)
 		public const int StartGoldenMoney = 0;            // KOB, only bought with real money
 		public const int ItemPriceYXB = 500, ItemPriceKOB = 5, ItemDays = 30;
+		public const int ItemCount = 22;                  // items sold: ids 1..22, the game's ItemConst.ITEM_VIP1..ITEM_FANGDANYI (Pool_ItemData.itemDataDict)
 		public const int YXBPerKOB = 100;                 // KOBExchangeYXB rate
 		public const int SilverPerMonsterWave = 10;       // passMonsterWave pays wave * this
 
@@ -340,7 +341,7 @@ namespace GameServer
 		{
 			Account a = Auth(q);
 			int id = GetInt(q, "itemID", -1);
-			if (a == null || id < 1) return Fail;
+			if (a == null || id < 1 || id > ItemCount) return Fail;
 			if (withKOB ? a.golden < ItemPriceKOB : a.silver < ItemPriceYXB) return Fail;
 			if (withKOB) a.golden -= ItemPriceKOB; else a.silver -= ItemPriceYXB;
 			Item item = a.items.Find(i => i.id == id);

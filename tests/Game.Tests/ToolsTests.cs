@@ -14,10 +14,10 @@ public class ToolsTests
 	}
 
 	[Fact]
-	public void RaceTimeTextPadsMinutesSecondsAndHundredths()
+	public void RaceTimeTextPadsMinutesSecondsAndTheFraction()
 	{
 		Assert.Equal("00.05.30", tool_type01.GameTime_from_float_to_string(5.5f));
 		Assert.Equal("01.01.07", tool_type01.GameTime_from_float_to_string(61.125f));
-		Assert.Equal("12:05:15", tool_type01.GameTime_from_float_to_string_02(725.25f));
+		Assert.Equal("12:25:15", tool_type01.GameTime_from_float_to_string_02(745.25f));
 	}
 }

@@ -332,7 +332,7 @@ public class WebLogic : MonoBehaviour {
 				GamePlayerInfo.myChildGameInfo.score = System.Convert.ToInt32(Tools.getLineValue(tmpStrs[13].Trim()));
 				GamePlayerInfo.myChildGameInfo.killPoint = System.Convert.ToInt32(Tools.getLineValue(tmpStrs[14].Trim()));
 				
-				
+				loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
 				isLoginSuccess=true;
                 loginUIControl.loginSuccess_new_02();
                 

@@ -54,7 +54,7 @@ namespace CS2WebServer.DataStruct
         public static void saveRankData(string filePath)
         {
             //序列化保存
-            FileStream ostream = new FileStream(filePath + "\\playersRank.dat", FileMode.Create);
+            FileStream ostream = new FileStream(filePath + "/playersRank.dat", FileMode.Create);
             XmlSerializer oserializer = new XmlSerializer(typeof(List<OnePlayerRank>));
             oserializer.Serialize(ostream, playerRankList);
             ostream.Close();
@@ -83,17 +83,17 @@ namespace CS2WebServer.DataStruct
             }
 
             //Unicode存储，C#读取正确，其他程度读取不正确
-            File.WriteAllText(filePath + "\\playersRank.txt", content, System.Text.Encoding.Unicode);
+            File.WriteAllText(filePath + "/playersRank.txt", content, System.Text.Encoding.Unicode);
         }
 
         public static void readRankData(string filePath)
         {
-            if (!File.Exists(filePath + "\\playersRank.dat"))
+            if (!File.Exists(filePath + "/playersRank.dat"))
             {
                 return;
             }
 
-            FileStream istream = new FileStream(filePath + "\\playersRank.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream istream = new FileStream(filePath + "/playersRank.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
             XmlReaderSettings isettings = new XmlReaderSettings();
             isettings.XmlResolver = null;
             XmlSerializer iserializer = new XmlSerializer(typeof(List<OnePlayerRank>));

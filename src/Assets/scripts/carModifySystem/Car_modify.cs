@@ -64,8 +64,9 @@ public partial class Car_modify : MonoBehaviour {
 			totalALL_net.your_money -= totalALL_net.level_up_price[totalALL_net.Car_MaxSpeed[chooseCar02.current_showCar]];
 			
 			totalALL_net.Car_MaxSpeed[chooseCar02.current_showCar]++;
+			Panel_chooseCar03.GetComponent<chooseCar03>().webLogic.start_ModifyCar(GamePlayerInfo.myBaiscInfo.playerLoginName,GamePlayerInfo.myBaiscInfo.playerLoginPwd,""+(chooseCar02.current_showCar-1),"1","1");
 			PlayerPrefs.SetInt("Car_MaxSpeed" + chooseCar02.current_showCar, totalALL_net.Car_MaxSpeed[chooseCar02.current_showCar]);
-			PlayerPrefs.SetInt("your_money", totalALL_net.your_money);
+			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName","")+"_your_money", totalALL_net.your_money);
 			PlayerPrefs.Save();			
 			check_current_Car_modify_Information();
 		}
@@ -92,8 +93,9 @@ public partial class Car_modify : MonoBehaviour {
 			totalALL_net.your_money -= totalALL_net.level_up_price[totalALL_net.Car_NO2_Speed[chooseCar02.current_showCar]];
 			
 			totalALL_net.Car_NO2_Speed[chooseCar02.current_showCar]++;
+			Panel_chooseCar03.GetComponent<chooseCar03>().webLogic.start_ModifyCar(GamePlayerInfo.myBaiscInfo.playerLoginName,GamePlayerInfo.myBaiscInfo.playerLoginPwd,""+(chooseCar02.current_showCar-1),"3","1");
 			PlayerPrefs.SetInt("Car_NO2_Speed" + chooseCar02.current_showCar, totalALL_net.Car_NO2_Speed[chooseCar02.current_showCar]);
-			PlayerPrefs.SetInt("your_money", totalALL_net.your_money);
+			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName","")+"_your_money", totalALL_net.your_money);
 			PlayerPrefs.Save();
 			check_current_Car_modify_Information();
 		}
@@ -119,8 +121,9 @@ public partial class Car_modify : MonoBehaviour {
 			totalALL_net.your_money -= totalALL_net.level_up_price[totalALL_net.Car_Throttle[chooseCar02.current_showCar]];
 			
 			totalALL_net.Car_Throttle[chooseCar02.current_showCar]++;
+			Panel_chooseCar03.GetComponent<chooseCar03>().webLogic.start_ModifyCar(GamePlayerInfo.myBaiscInfo.playerLoginName,GamePlayerInfo.myBaiscInfo.playerLoginPwd,""+(chooseCar02.current_showCar-1),"4","1");
 			PlayerPrefs.SetInt("Car_Throttle" + chooseCar02.current_showCar, totalALL_net.Car_Throttle[chooseCar02.current_showCar]);
-			PlayerPrefs.SetInt("your_money", totalALL_net.your_money);
+			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName","")+"_your_money", totalALL_net.your_money);
 			PlayerPrefs.Save();
 			check_current_Car_modify_Information();
 		}

@@ -15,7 +15,7 @@ namespace CS2WebServer.DataStruct
 
         public static void saveAIData (string filePath)
         {
-            FileStream fs = new FileStream(filePath + "\\AIData.dat", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(filePath + "/AIData.dat", FileMode.OpenOrCreate);
 
             BinaryFormatter bf = new BinaryFormatter();
 
@@ -29,18 +29,18 @@ namespace CS2WebServer.DataStruct
             }
 
 
-            File.WriteAllText (filePath + "\\AIData.txt",str,Encoding.Unicode);
+            File.WriteAllText (filePath + "/AIData.txt",str,Encoding.Unicode);
         }
 
         public static void readAIData (string filePath)
         {
-            if (!File.Exists(filePath + "\\AIData.dat"))
+            if (!File.Exists(filePath + "/AIData.dat"))
             {
                 return;
             }
 
 
-            FileStream fs = new FileStream(filePath + "\\AIData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fs = new FileStream(filePath + "/AIData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             BinaryFormatter bf = new BinaryFormatter();
 
@@ -52,7 +52,7 @@ namespace CS2WebServer.DataStruct
 
         public static void saveAIGolbeData(string filePath)
         {
-            FileStream fs = new FileStream(filePath + "\\AIGolbeData.dat", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(filePath + "/AIGolbeData.dat", FileMode.OpenOrCreate);
 
             BinaryFormatter bf = new BinaryFormatter();
 
@@ -62,16 +62,16 @@ namespace CS2WebServer.DataStruct
             string str = string.Empty;
             str = aiGolbeData.AITotalMaxNum + "|" + aiGolbeData.AINowUsedNum;
 
-            File.WriteAllText(filePath + "\\AIGolbeData.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/AIGolbeData.txt", str, Encoding.Unicode);
         }
 
         public static void readAIGolbeData(string filePath)
         {
-            if (!File.Exists(filePath + "\\AIGolbeData.dat"))
+            if (!File.Exists(filePath + "/AIGolbeData.dat"))
             {
                 return;
             }
-            FileStream fs = new FileStream(filePath + "\\AIGolbeData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fs = new FileStream(filePath + "/AIGolbeData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             BinaryFormatter bf = new BinaryFormatter();
 

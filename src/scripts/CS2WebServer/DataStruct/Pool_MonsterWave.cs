@@ -13,7 +13,7 @@ namespace CS2WebServer.DataStruct
 
         public static void saveMonsterWaveData (string filePath)
         {
-            FileStream fs = new FileStream(filePath + "\\MonsterWaveData.dat", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(filePath + "/MonsterWaveData.dat", FileMode.OpenOrCreate);
 
             BinaryFormatter bf = new BinaryFormatter();
 
@@ -26,17 +26,17 @@ namespace CS2WebServer.DataStruct
                 str += monsterWaveDataList[i].waveLevel + "|" + monsterWaveDataList[i].waveTime + "|" + monsterWaveDataList[i].monster1Damage + "|" + monsterWaveDataList[i].monster1Life + "|" + monsterWaveDataList[i].monster1Speed + "|" + monsterWaveDataList[i].monster2Damage + "|" + monsterWaveDataList[i].monster2Life + "|" + monsterWaveDataList[i].monster2Speed + "|" + monsterWaveDataList[i].goldenMoney + "|" + monsterWaveDataList[i].monster1Rate + "|" + monsterWaveDataList[i].createMNumByPlayerNum + "\r\n";
             }
 
-            File.WriteAllText(filePath + "\\MonsterWaveData.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/MonsterWaveData.txt", str, Encoding.Unicode);
         }
         
         public static void readMonsterWaveData(string filePath)
         {
-            if (!File.Exists(filePath + "\\MonsterWaveData.dat"))
+            if (!File.Exists(filePath + "/MonsterWaveData.dat"))
             {
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "\\MonsterWaveData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fs = new FileStream(filePath + "/MonsterWaveData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             BinaryFormatter bf = new BinaryFormatter();
 

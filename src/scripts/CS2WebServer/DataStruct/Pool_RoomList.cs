@@ -17,21 +17,21 @@ namespace CS2WebServer.DataStruct
         public static void saveAllLobbyList(string filePath)
         {
 
-            FileStream fs = new FileStream(filePath + "\\lobby1RoomList.dat", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(filePath + "/lobby1RoomList.dat", FileMode.OpenOrCreate);
 
             BinaryFormatter bf = new BinaryFormatter();
 
             bf.Serialize(fs, lobby1RoomList);
             fs.Close();
 
-            fs = new FileStream(filePath + "\\lobby2RoomList.dat", FileMode.OpenOrCreate);
+            fs = new FileStream(filePath + "/lobby2RoomList.dat", FileMode.OpenOrCreate);
 
              bf = new BinaryFormatter();
 
             bf.Serialize(fs, lobby2RoomList);
             fs.Close();
 
-            fs = new FileStream(filePath + "\\lobby3RoomList.dat", FileMode.OpenOrCreate);
+            fs = new FileStream(filePath + "/lobby3RoomList.dat", FileMode.OpenOrCreate);
 
              bf = new BinaryFormatter();
 
@@ -46,34 +46,34 @@ namespace CS2WebServer.DataStruct
 
         public static void readAllLobbyList(string filePath)
         {
-            if (!File.Exists(filePath + "\\lobby1RoomList.dat"))
+            if (!File.Exists(filePath + "/lobby1RoomList.dat"))
             {
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "\\lobby1RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fs = new FileStream(filePath + "/lobby1RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             BinaryFormatter bf = new BinaryFormatter();
             lobby1RoomList = bf.Deserialize(fs) as List<RoomVirData>;
             fs.Close();
 
-            if (!File.Exists(filePath + "\\lobby2RoomList.dat"))
+            if (!File.Exists(filePath + "/lobby2RoomList.dat"))
             {
                 return;
             }
 
-            fs = new FileStream(filePath + "\\lobby2RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            fs = new FileStream(filePath + "/lobby2RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             bf = new BinaryFormatter();
             lobby2RoomList = bf.Deserialize(fs) as List<RoomVirData>;
             fs.Close();
 
-            if (!File.Exists(filePath + "\\lobby3RoomList.dat"))
+            if (!File.Exists(filePath + "/lobby3RoomList.dat"))
             {
                 return;
             }
 
-            fs = new FileStream(filePath + "\\lobby3RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            fs = new FileStream(filePath + "/lobby3RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             bf = new BinaryFormatter();
             lobby3RoomList = bf.Deserialize(fs) as List<RoomVirData>;
@@ -90,7 +90,7 @@ namespace CS2WebServer.DataStruct
             }
 
 
-            File.WriteAllText(filePath + "\\lobby1RoomList.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/lobby1RoomList.txt", str, Encoding.Unicode);
 
             str = string.Empty;
             for (int i = 0; i < lobby2RoomList.Count; i++)
@@ -99,7 +99,7 @@ namespace CS2WebServer.DataStruct
             }
 
 
-            File.WriteAllText(filePath + "\\lobby2RoomList.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/lobby2RoomList.txt", str, Encoding.Unicode);
 
             str = string.Empty;
             for (int i = 0; i < lobby3RoomList.Count; i++)
@@ -108,7 +108,7 @@ namespace CS2WebServer.DataStruct
             }
 
 
-            File.WriteAllText(filePath + "\\lobby3RoomList.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/lobby3RoomList.txt", str, Encoding.Unicode);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace CS2WebServer.DataStruct
 
         public static void saveVIPData(string filePath)
         {
-            FileStream fs = new FileStream(filePath + "\\VIPData.dat", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(filePath + "/VIPData.dat", FileMode.OpenOrCreate);
 
             BinaryFormatter bf = new BinaryFormatter();
 
@@ -27,17 +27,17 @@ namespace CS2WebServer.DataStruct
                 str += vipList[i].vipLevel + "," + vipList[i].vipOpenGuns + "\r\n";
             }
 
-            File.WriteAllText(filePath + "\\VIPData.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/VIPData.txt", str, Encoding.Unicode);
         }
 
         public static void readVIPData(string filePath)
         {
-            if (!File.Exists(filePath + "\\VIPData.dat"))
+            if (!File.Exists(filePath + "/VIPData.dat"))
             {
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "\\VIPData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fs = new FileStream(filePath + "/VIPData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             BinaryFormatter bf = new BinaryFormatter();
 

@@ -13,7 +13,7 @@ namespace CS2WebServer.DataStruct
 
         public static void saveWeaponData(string filePath)
         {
-            FileStream fs = new FileStream(filePath + "\\WeaponData.dat", FileMode.OpenOrCreate);
+            FileStream fs = new FileStream(filePath + "/WeaponData.dat", FileMode.OpenOrCreate);
 
             BinaryFormatter bf = new BinaryFormatter();
 
@@ -27,17 +27,17 @@ namespace CS2WebServer.DataStruct
             }
 
 
-            File.WriteAllText(filePath + "\\WeaponData.txt", str, Encoding.Unicode);
+            File.WriteAllText(filePath + "/WeaponData.txt", str, Encoding.Unicode);
         }
 
         public static void readWeaponData(string filePath)
         {
-            if (!File.Exists(filePath + "\\WeaponData.dat"))
+            if (!File.Exists(filePath + "/WeaponData.dat"))
             {
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "\\WeaponData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            FileStream fs = new FileStream(filePath + "/WeaponData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
 
             BinaryFormatter bf = new BinaryFormatter();
 

@@ -65,7 +65,7 @@ namespace CS2WebServer.DataStruct
 
         public static void saveServerConfigData(string filePath)
         {
-            System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "\\ServerConfig.dat", System.IO.FileMode.Create);
+            System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "/ServerConfig.dat", System.IO.FileMode.Create);
             System.Xml.Serialization.XmlSerializer serverConfigSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ServerConfigData));
             serverConfigSerializer.Serialize(serverConfigFile, _Instance);
             serverConfigFile.Close();
@@ -73,11 +73,11 @@ namespace CS2WebServer.DataStruct
 
         public static void readServerConfigData(string filePath)
         {
-            if (System.IO.File.Exists(filePath + "\\ServerConfig.dat") == false)
+            if (System.IO.File.Exists(filePath + "/ServerConfig.dat") == false)
             {
                 return;
             }
-            System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "\\ServerConfig.dat", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+            System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "/ServerConfig.dat", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
             System.Xml.Serialization.XmlSerializer serverConfigSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ServerConfigData));
             _Instance = serverConfigSerializer.Deserialize(serverConfigFile) as ServerConfigData;
             serverConfigFile.Close();

@@ -59,6 +59,7 @@ public static class FrontScenes
 			"Panel_Login_Change_Code/input_LoginCode UIInput", "Panel_Login_Change_Code/input_NewCode UIInput",
 			"Panel_Login_Change_Code/input_Sure_NewCode UIInput",
 			"ui_root/Panel_Quit02 ! Panel_Quit02", "ui_root/Panel_help ! Panel_help", "ui_root/Panel_about ! Panel_about",
+			"Panel_help/total_back_pic____new", "Panel_about/total_back_pic____new",
 			// map screen and the panels it opens
 			"ui_root/Panel_chooseMap ! chooseMap02", "Panel_chooseMap/inputField UIInput", "Panel_chooseMap/inputField_up_02 UIInput",
 			"Panel_chooseMap/UILabel_of_player_Name UILabel", "Panel_chooseMap/btn_map_01", "Panel_chooseMap/btn_map_02", "Panel_chooseMap/btn_map_03",
@@ -70,16 +71,20 @@ public static class FrontScenes
 			"ui_root/Panel_ranking_list ! ranking_list", "Panel_ranking_list/label_my_rank UILabel update_Uilabel",
 			"ui_root/Panel_achieve_list ! achieve_list",
 			"Panel_achieve_list.reached_or_unreached = *31", "Panel_achieve_list.sign_YES_reached = *31", "Panel_achieve_list.sign_NO_unreached = *31",
-			"Panel_achieve_list/Panel_achieve_small_introduce achieve_small_introduce",
-			"Panel_achieve_small_introduce.thing_for_introduce = *31", "Panel_achieve_small_introduce.other_thing_for_show = *1",
-			"ui_root/Panel_setup ! Panel_setup",
+			"ui_root/Panel_achieve_small_introduce ! achieve_small_introduce",	// shown by an item's button, above the list
+			"Panel_achieve_small_introduce.thing_for_introduce = *31", "Panel_achieve_small_introduce.other_thing_for_show = Panel_achieve_small_introduce",
+			"ui_root/Panel_setup ! Panel_setup", "Panel_setup/btn_soundVolume_01", "Panel_setup/btn_soundVolume_02", "Panel_setup/btn_soundVolume_03",
+			"Panel_setup/btn_soundVolume_04",
 			"ui_root/Panel_shop_01 ! Panel_shop", "ui_root/Panel_shop_02 ! Panel_shop",
 			"ui_root/Panel_chooseCar ! chooseCar03", "ui_root/Panel_Modify_Car ! Car_modify", "ui_root/Panel_Car_introduce ! car_introduce",
 			"ui_root/Panel_chooseCar02 ! chooseCar02", "Panel_chooseCar02.carInfo = *10", "Panel_chooseCar02.car_models = *10",
+			"Panel_chooseCar02.carPriceNew = 0 0 1000 1500 2000 2500 3000 4000 5000 6000",	// a price for each of its nine cars, as totalALL_net.carPriceNew
 			"ui_root/Panel_Car_modify ! Car_modify",
 			// race panels
 			"ui_root/Panel_gameBtn ! Car_btn_contrl_net", "ui_root/Panel_gameStart ! startMatch",
-			"ui_root/Panel_result ! Panel_result update_label_of_result", "ui_root/Panel_show_result ! contrl_show_result result_contrl",
+			"Panel_gameStart/startnb3", "Panel_gameStart/startnb2", "Panel_gameStart/startnb1", "Panel_gameStart/start",	// 3-2-1-GO, one picture each
+			"ui_root/Panel_result ! Panel_result update_label_of_result", "ui_root/Panel_show_matching !",	// shown by the result's replay, beside it
+			"ui_root/Panel_show_result ! contrl_show_result result_contrl",
 			"Panel_show_result.basic_things_as_parent_active = *1",
 			"ui_root/Panel_tutorial ! Panel_tutorial", "ui_root/Panel_loading ! Panel_Loading", "ui_root/Panel_pause_game ! pause_game_contrl",
 			"ui_root/Panel_quitGameRace_Ask ! quitGameRace_Ask", "ui_root/Panel_reStartGameRace_Ask ! reStartGameRace_Ask",
@@ -104,6 +109,8 @@ public static class FrontScenes
 			l.Add(p[0] + ".your_rank = " + p[3]);
 			l.Add(p[0] + ".map_id = " + p[4]);
 		}
+		// the upgrade price labels are the ones Car_modify hides at level 5
+		l.Add("Panel_Modify_Car.total_price_label = label_price_Torque label_price_MaxSpeed label_price_NO2_Speed label_price_Throttle");
 		return l.ToArray();
 	}
 

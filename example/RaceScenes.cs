@@ -2,8 +2,9 @@
 // ("rushan_data_new_ok 1", "dishini_data_ok", "beijing_data_ok"), the older Saidao* scenes chooseCar02 loads, and the empty
 // "nullForSecne" (the UI root that survived the race shows the lobby again). Art is a blank placeholder: the track is boxes.
 //
-// Track (all three maps): a square loop, y = 0, 600 m long, driven anti-clockwise seen from above: from the start line at
-// (0,0,0) north (+z) to (0,0,75), east to (150,0,75), south to (150,0,-75), west to (0,0,-75), north back to the line.
+// Track (all three maps): a square loop on the ground (y = 0), 600 m long, driven clockwise seen from above (x east,
+// z north): from the start line at (0,0,0) north to (0,0,75), east to (150,0,75), south to (150,0,-75), west to (0,0,-75),
+// north back to the line.
 // "s" below is the distance along the loop from the start line. Trigger boxes are cubes (edge in brackets) around the point.
 //   checkpoints  box_collider__V (test_box_collider_trigger_net, value V; [12]); V = 0 is also the lap line (check_lap_add):
 //       box_collider__0    (0,0,0)      box_collider__30   (0,0,50)     box_collider__60   (25,0,75)    box_collider__90   (75,0,75)
@@ -24,12 +25,14 @@
 //       all facing north; extra AI cars (add_ai_01..03) start ahead at s = 43, 88 and 83.
 //   AI waypoints: waypoint_000..waypoint_319, one each 1.875 m from the start line; the extra AI cars' progress points
 //       positon_01_of_Progress_NN at s = 45*NN - 2 (waypoint 24*NN just ahead), positon_02_of_Progress_NN 5 m behind it.
-// So a player drives a lap with: move <car> 0 0 0 / 0 0 50 / 25 0 75 / ... / 0 0 -50 / 0 0 0 (the car is the clone of
-// player_car_0N_prefabs_new), a frame or more at each.
+//   (waypoints and progress points are bare markers, switched off so `show` leaves them out; `move` still finds them)
+// So a player drives a lap with: move player_car_0N_prefabs_new(Clone) 0 0 0, then 0 0 50, 25 0 75, ... 0 0 -50, 0 0 0 (N =
+// the chosen car), a few frames at each; each pass of the line counts a lap (stagePass_need_lap 2 = start, one loop, finish).
+// The cameras (MainCamera with SmoothFollow, Camera_small_map with camer_mini_map, Camera_NGUI with MotionBlur) belong to the
+// lobby's UI root (FrontScenes), which totalALL_net names and which survives the load.
 // Saidao scenes: the older single-player set on the same ground: the car PlayerCar (tag PlayerCar; NewDriving_net, Acceleration,
 // onGui_invincible) at (0,0,-20), the HUD object Panel_car_btn (Car_btn_contrl), the claw claw_original (trigger_of_claw_original)
 // at (0,20,60) with its drop point (0,0,100), the oil (need_alive_for_script) and spider launcher (onGui_spider).
-using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using StandIn;
@@ -143,6 +146,7 @@ public static class RaceScenes
 		Transform[] waypoints = new Transform[Waypoints];
 		for (int k = 0; k < Waypoints; k++)
 			waypoints[k] = OnLoop("waypoint_" + k.ToString("000"), waypointRoot, k * LoopLength / Waypoints).transform;
+		waypointRoot.SetActive(false);	// bare markers: only their positions are read (kept out of `show`)
 
 		// the extra AI cars (tag belong_to_add_ai; the body, tagged Progress_0N_car, is what the finish deletes; trigger_for_loop
 		// knows them by their collider's grandparent)
@@ -186,6 +190,7 @@ public static class RaceScenes
 		for (int n = 1; n <= 15; n++)
 			for (int k = 1; k <= 2; k++)
 				progress[n, k] = OnLoop("positon_0" + k + "_of_Progress_" + n.ToString("00"), progressRoot, 45 * n - 2 - 5 * (k - 1)).transform;
+		progressRoot.SetActive(false);	// bare markers, as the waypoints
 
 		GameObject[] addTriggers = new GameObject[12];
 		for (int n = 1; n <= 12; n++)
@@ -218,17 +223,8 @@ public static class RaceScenes
 			l.reset_to_index = i + 1;
 		}
 
-		// the claw: sinks from above the east straight; trigger_of_claw.assign_targets_objects gives it the car to lift
-		GameObject claw = Point("claw", track, new Vector3(150, 20, 0), 0);
-		GameObject clawTrigger = SceneKit.Obj("trigger_of_claw", claw);
-		Box(clawTrigger, new Vector3(6, 40, 6), true);
-		trigger_of_claw tc = SceneKit.Add<trigger_of_claw>(clawTrigger);
-		tc.animator = SceneKit.Add<Animator>(clawTrigger);
-		tc.claw_obj = claw;
-		tc.Born_position_for_transfer = SceneKit.Obj("claw_car_point", claw).transform;
-		tc.Target_position_for_drop_car = OnLoop("claw_drop_point", track, 335).transform;
-
-		// grid: the five AI cars, then the player's slot
+		// grid: the five AI cars, then the player's slot. Layers: the player's cars 10, AI cars 14 (handle_ai_explosion makes the
+		// big explosion when an AI car hits layer 10, the small one for layer 14)
 		GameObject grid = SceneKit.Obj("grid");
 		Transform[] slots = new Transform[6];
 		for (int k = 0; k < 6; k++) slots[k] = Point("grid_slot_" + (k + 1), grid, GridSlot(k), 0).transform;
@@ -275,6 +271,17 @@ public static class RaceScenes
 		SceneKit.Add<tool_type01>(sceneControl);
 		SceneKit.Add<FPSDisplayScript>(sceneControl);
 
+		// the claw: sinks from above the east straight; its Start gives it the player's car (made by
+		// scene01_control_net.Start, so the claw comes after sceneControl)
+		GameObject claw = Point("claw", track, new Vector3(150, 20, 0), 0);
+		GameObject clawTrigger = SceneKit.Obj("trigger_of_claw", claw);
+		Box(clawTrigger, new Vector3(6, 40, 6), true);
+		trigger_of_claw tc = SceneKit.Add<trigger_of_claw>(clawTrigger);
+		tc.animator = SceneKit.Add<Animator>(clawTrigger);
+		tc.claw_obj = claw;
+		tc.Born_position_for_transfer = SceneKit.Obj("claw_car_point", claw).transform;
+		tc.Target_position_for_drop_car = OnLoop("claw_drop_point", track, 335).transform;
+
 		// the AI speed debug labels: switched off (on, their text changes nearly every frame)
 		GameObject debug = SceneKit.Obj("AI_speed_labels");
 		for (int i = 1; i <= 5; i++)
@@ -284,6 +291,13 @@ public static class RaceScenes
 			SceneKit.Add<update_Uilabel_of_ai>(label).show_use_type = i;
 		}
 		debug.SetActive(false);
+
+		// the car shadows, on with the special effects (ShadowFellow): projector 01 the player's, 02..06 the AI cars', 07..09 the extra AI cars'
+		ShadowFellow shadows = SceneKit.Add<ShadowFellow>(SceneKit.Obj("Panel_ShadowControl"));
+		shadows.shadowProjectors = new Transform[9];
+		for (int i = 0; i < 9; i++) shadows.shadowProjectors[i] = SceneKit.Obj("shadowProjector_0" + (i + 1), shadows.gameObject).transform;
+		shadows.aiTarget = new Transform[5];
+		shadows.bcdTargets = new Transform[3];
 
 		Decoration();
 	}
@@ -392,15 +406,21 @@ public static class RaceScenes
 		SceneKit.Add<need_alive_for_script>(SceneKit.Obj("oil", track));
 		GameObject spider = SceneKit.Obj("spider");
 		Prefab(spider);
-		SceneKit.Add<onGui_spider>(SceneKit.Obj("spider_launcher", track)).spider_prefab = spider;
+		onGui_spider launcher = SceneKit.Add<onGui_spider>(SceneKit.Obj("spider_launcher", track));
+		launcher.spider_prefab = spider;
+		launcher.Target_for_lauch = car.transform;
 		SceneKit.Add<FPSDisplayScript>(SceneKit.Obj("FPS"));
 
 		SceneKit.Fill(car, true);
 		SceneKit.Fill(hud, true);
 		SceneKit.Fill(track, true);
 
-		// the lobby's main camera follows this scene's car
+		// the lobby's main camera (chooseCar02 switches it on) follows this scene's car
 		GameObject mainCamera = Engine.FindAny("MainCamera");
-		if (mainCamera != null) mainCamera.GetComponent<SmoothFollow>().target = cameraTarget.transform;
+		if (mainCamera != null)
+		{
+			mainCamera.SetActive(true);
+			mainCamera.GetComponent<SmoothFollow>().target = cameraTarget.transform;
+		}
 	}
 }

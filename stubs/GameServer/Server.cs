@@ -216,6 +216,7 @@ namespace GameServer
 			Account a = new Account { id = nextId++, loginName = login, pwd = pwd, name = name, quick = quick };
 			a.cars[0] = 1;
 			a.maps[0] = 1;
+			for (int c = 0; c < CarCount; c++) a.tuning[c, 2] = 1;   // volume 1..5, the game's 1 to start (totalALL_net.temp_Car_Volume)
 			accounts[login] = a;
 			return a;
 		}

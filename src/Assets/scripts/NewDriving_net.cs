@@ -100,17 +100,14 @@ public class NewDriving_net : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
-		if( !is_can_motor ){
-			return;
-		}
-
 		Vector3 velocity = rigidbody.velocity;
 		Vector3 forward = transform.forward;
 		float speed = velocity.x * forward.x + velocity.y * forward.y + velocity.z * forward.z;
 		float new_speed = speed;
 		float dt = Time.deltaTime;
 
-		bool forward_pressed = throttle_forward || Time.time < click_throttle_end_time;
+		//GO之前没踩油门(is_can_motor)：不开动，只限制最高速度(起步氮气)
+		bool forward_pressed = is_can_motor && ( throttle_forward || Time.time < click_throttle_end_time );
 
 		if( is_braking && !is_adding_danqi ){
 			new_speed = move_towards( speed, 0f, brake_deceleration * dt );
@@ -286,7 +283,8 @@ public class NewDriving_net : MonoBehaviour {
 
 	//======================重生：回到最后经过的检查点(reposition_Control_net记着)
 	public void Button_Reborn(){
-		Transform last_transform = gameObject.GetComponent<reposition_Control_net>().my_last_transform;
+		reposition_Control_net reposition = gameObject.GetComponent<reposition_Control_net>();
+		Transform last_transform = reposition != null ? reposition.my_last_transform : transform;	//老的赛道(Saidao)的车没有reposition_Control_net：原地放回
 		transform.rotation = last_transform.rotation;
 		transform.position = last_transform.position + Vector3.up * 3f;
 		rigidbody.angularVelocity = Vector3.zero;

@@ -543,7 +543,7 @@ public class WebLogic : MonoBehaviour {
 			{
 				GamePlayerInfo.myBaiscInfo.playerLoginPwd = Tools.getLineValue(tmpStrs[1].Trim()).Trim();
 				
-                loginUIControl.setPlayerLoginNameAndLoginPwd(GamePlayerInfo.myBaiscInfo.playerLoginName, GamePlayerInfo.myBaiscInfo.playerLoginPwd);
+                loginUIControl.setPlayerLoginNameAndLoginPwd(loginUIControl.input_LoginName.value.Trim(), GamePlayerInfo.myBaiscInfo.playerLoginPwd);
 				
                 dialogControl.showModifyPwdOKDialog();
 				

@@ -278,7 +278,7 @@ public class chooseCar02 : MonoBehaviour {
 			car_buy_Button.SetActiveRecursively(false);
 			totalALL_net.your_money -= carPriceNew[current_showCar];
 			
-			PlayerPrefs.SetInt("Car"+current_showCar, 1);			
+			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName","")+"_Car"+current_showCar, 1);			
 			totalALL_net.yourCar_has_Bought[current_showCar] = 1;
 			check_has_bought( current_showCar );			
 			check_haveCar( current_showCar );
@@ -292,7 +292,7 @@ public class chooseCar02 : MonoBehaviour {
 			check_for_friend_of_audi(current_showCar);
 			check_for_landOwener();
 			
-			PlayerPrefs.SetInt("your_money", totalALL_net.your_money);
+			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName","")+"_your_money", totalALL_net.your_money);
 			
 			PlayerPrefs.Save(); 
 		}
@@ -683,7 +683,7 @@ public class chooseCar02 : MonoBehaviour {
 	
 	
 	private void check_haveCar(int currentCar) {
-		if(PlayerPrefs.GetInt("Car" + currentCar) == 1) {
+		if(PlayerPrefs.GetInt(PlayerPrefs.GetString("playerLoginName","")+"_Car" + currentCar) == 1) {
 			sign_haveCar.SetActiveRecursively(true);
 			Btn_modify.SetActiveRecursively(true);
 			dark_Btn_sprite.SetActiveRecursively(false);

@@ -98,6 +98,7 @@ public class scene01_control_net : MonoBehaviour
 		if(totalALL_net.has_finish_tutorial==1)
 		{
 			create_all___add_ai_cars();
+			freeze_all___add_ai();
 		}
 	}
 
@@ -446,6 +447,7 @@ public class scene01_control_net : MonoBehaviour
 		for(int i=0;i<=4;i++)
 		{
 			Destroy(AI_car[i]);
+			AI_car_hasFinish[i]=true;//教学里没有电脑车: 完赛时不再找它们
 		}
 	}
 

@@ -14,6 +14,7 @@ public class trigger_of_claw : MonoBehaviour {
 	private int moveState=1;
 	void Start () {
 		scene01_control_Net = GameObject.FindWithTag("sceneControl").GetComponent<scene01_control_net>();
+		assign_targets_objects(scene01_control_Net.Player_car,Target_position_for_drop_car.gameObject);
 	}
 	
 	public void assign_targets_objects(GameObject obj_claw_from,GameObject obj_claw_to){

@@ -13,6 +13,7 @@ public class trigger_of_claw_original : MonoBehaviour {
 	private bool doOnce;
 	private int moveState=1;
 	void Start () {
+		assign_targets_objects(GameObject.FindWithTag("PlayerCar"),Target_position_for_drop_car.gameObject);
 	}
 	
 	public void assign_targets_objects(GameObject obj_claw_from,GameObject obj_claw_to){

@@ -139,7 +139,14 @@ public class totalALL_net : MonoBehaviour {
 	}
 	
 	void Update () {
-	
+		//玩家完赛 (finish_trigger: state_Value = 8, has_do_once = false): 显示一次结算界面
+		if(state_Value == 8 && !has_do_once)
+		{
+			has_do_once = true;
+			Panel_gameBtn.SetActiveRecursively(false);
+			Panel_result.SetActiveRecursively(true);
+			Panel_result.GetComponent<Panel_result>().contrl_show_on_enter();
+		}
 	}
 
 	//登录成功后: 服务器的数据 + 本帐号存在 PlayerPrefs 里的数据

@@ -104,6 +104,18 @@ public class MapScreenTests
 		Assert.True(GameRun.Saw("off: label_price_MaxSpeed") && !GameRun.SawStart("error"), GameRun.Dump());
 	}
 
+	[Fact]
+	public void CarIntroShowsTheShownCarsPageAndBackUnlocksTheGarage()
+	{
+		LogIn("intro");
+		GameRun.Do("click Panel_chooseMap btn_chooseCar", "frames 5", "click Panel_chooseCar btn_nextCar", "click Panel_chooseCar btn_Car_introduce", "frames 5");
+		Assert.True(GameRun.Saw("on: Panel_Car_introduce") && GameRun.Saw("on: car_introduce_info_03"), GameRun.Dump());  // slot 2: car 2
+		Assert.True(chooseCar03.is_showing_2rd_screen);
+		GameRun.Do("click Panel_Car_introduce btn_return", "frames 5");
+		Assert.True(GameRun.Saw("off: Panel_Car_introduce"));
+		Assert.False(chooseCar03.is_showing_2rd_screen);
+	}
+
 	// ---------------------------------------------------------------- M5 the older garage (chooseCar02)
 
 	[Fact]
@@ -150,6 +162,19 @@ public class MapScreenTests
 		Assert.True(GameRun.Saw("billing: request 1 -> not paid") && GameRun.Saw("on: car_Model_04"), GameRun.Dump());
 		Assert.False(chooseCar03.is_showing_2rd_screen);
 		Assert.Equal(1000, totalALL_net.your_money);
+	}
+
+	[Fact]
+	public void APaidAnswerGrantsThePacksCoinsAndTheVolumeStep()
+	{
+		LogIn("paid");
+		BillingService.AnswerPaidForTest(true);
+		GameRun.Do("click Panel_chooseMap btn_shop_01", "click Panel_shop_01 btn_buy_money money_03");
+		Assert.Equal(1000 + 3500, totalALL_net.your_money);
+		GameRun.Do("click Panel_shop_01 btn_return", "frames 5", "click Panel_chooseMap btn_chooseCar", "frames 5",
+			"click Panel_chooseCar btn_Modify", "frames 5", "click Panel_Modify_Car btn_Volume_add", "frames 2");
+		Assert.Equal(2, totalALL_net.Car_Volume[1]);
+		Assert.False(IAPTools.isNowBuying);
 	}
 
 	// ---------------------------------------------------------------- M7 settings

@@ -20,7 +20,8 @@
 //       01 (0,0,25)  02 (0,0,75)  03 (50,0,75)  04 (100,0,75)  05 (150,0,75)  06 (150,0,25)  07 (150,0,-25)  08 (150,0,-75)
 //       09 (100,0,-75)  10 (50,0,-75)  11 (0,0,-75)  12 (0,0,-25)
 //   trigger_for_loop_01 [4] (0,0,65) (check_type 1, for add_ai_01)   trigger_for_loop_02 [4] (40,0,75) (check_type 2, add_ai_02/03)
-//   claw (trigger_of_claw) starts at (150,20,0) and sinks; claw_drop_point (150,0,-35)
+//   claw (trigger_of_claw; [6 wide, 40 high]) starts at (150,20,25), between two checkpoints, and sinks 5 m/s from the load (its
+//       box reaches the ground for the first 8 s); it lifts the player's car and drops it at claw_drop_point (150,0,-35)
 //   grid: AI_car1 (-3,0,-8)  AI_car2 (3,0,-8)  AI_car3 (-3,0,-14)  AI_car4 (3,0,-14)  AI_car5 (-3,0,-20); the player's car (3,0,-20),
 //       all facing north; extra AI cars (add_ai_01..03) start ahead at s = 43, 88 and 83.
 //   AI waypoints: waypoint_000..waypoint_319, one each 1.875 m from the start line; the extra AI cars' progress points
@@ -271,10 +272,11 @@ public static class RaceScenes
 		SceneKit.Add<tool_type01>(sceneControl);
 		SceneKit.Add<FPSDisplayScript>(sceneControl);
 
-		// the claw: sinks from above the east straight; its Start gives it the player's car (made by
+		// the claw: sinks from above the east straight, between box_collider__150 and __180; its Start gives it the player's car (made by
 		// scene01_control_net.Start, so the claw comes after sceneControl)
-		GameObject claw = Point("claw", track, new Vector3(150, 20, 0), 0);
+		GameObject claw = Point("claw", track, new Vector3(150, 20, 25), 0);
 		GameObject clawTrigger = SceneKit.Obj("trigger_of_claw", claw);
+		clawTrigger.transform.localPosition = Vector3.zero;	// at the claw (a new child keeps its world position)
 		Box(clawTrigger, new Vector3(6, 40, 6), true);
 		trigger_of_claw tc = SceneKit.Add<trigger_of_claw>(clawTrigger);
 		tc.animator = SceneKit.Add<Animator>(clawTrigger);
@@ -396,6 +398,7 @@ public static class RaceScenes
 		GameObject track = SceneKit.Obj("track");
 		GameObject claw = Point("claw_original", track, new Vector3(0, 20, 60), 0);
 		GameObject clawTrigger = SceneKit.Obj("trigger_of_claw_original", claw);
+		clawTrigger.transform.localPosition = Vector3.zero;	// at the claw (a new child keeps its world position)
 		Box(clawTrigger, new Vector3(6, 40, 6), true);
 		trigger_of_claw_original tc = SceneKit.Add<trigger_of_claw_original>(clawTrigger);
 		tc.animator = SceneKit.Add<Animator>(clawTrigger);

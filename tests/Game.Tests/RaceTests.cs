@@ -81,6 +81,7 @@ public class RaceTests
 		Assert.True(Speed(car) > 26f && GameRun.Saw("on: emit_obj"));
 		GameRun.Do("wait 2", "click Panel_gameBtn btn_danqi_onClick", "wait 1.5");
 		Assert.True(Speed(car) > 36f && GameRun.Saw("off: danqi_full") && GameRun.Saw("on: trail_obj"), GameRun.Dump());
+		Assert.True(GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollow>().distance > 3f);   // the camera draws back in the boost
 
 		GameRun.Do("click Panel_gameBtn btn_forward_onRelease", "click Panel_gameBtn btn_backward_onPress", "wait 12");
 		Assert.InRange(Speed(car), -8.1f, -7.9f);                                     // braked, then backing at reverse top speed

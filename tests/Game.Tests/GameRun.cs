@@ -23,6 +23,7 @@ public static class GameRun
 		Lines.Clear();
 		Engine.Report = Lines.Add;
 		StandIn.BillingService.AnswerPaidForTest(false);
+		totalALL_net.show_give_money = false;   // a new start: no gift on the screen
 	}
 
 	public static string BaseUrl { get { return server.BaseUrl; } }
@@ -43,13 +44,15 @@ public static class GameRun
 		Do("wait 5");
 	}
 
-	// Registers an account through the register panel and logs in with it: the map screen opens.
+	// Registers an account through the register panel and logs in with it: the map screen opens with the coin gift,
+	// which the player closes (+100 the first time).
 	public static void RegisterAndLogIn(string login, string pwd)
 	{
 		ToLogin();
 		Do("click Panel_login btn___go_to_register", "type input_regLoginName " + login, "type input_regLoginPwd " + pwd,
 			"type input_regNickName N" + login, "click Panel_login_register btn_register", "wait 1",
-			"click uiControlObj clickDialogConfirm", "frames 5", "click Panel_login btn_enter_into_game", "wait 5");
+			"click uiControlObj clickDialogConfirm", "frames 5", "click Panel_login btn_enter_into_game", "wait 5",
+			"click Panel_give_money btn_return", "frames 5");
 	}
 
 	public static bool Saw(string line) { return Lines.Contains(line); }

@@ -31,7 +31,8 @@ public class MapScreenTests
 		GameRun.Start();
 		Engine.PrefsFile = prefs;
 		GameRun.ToLogin();
-		GameRun.Do("type input_loginName " + login, "type input_loginPwd pw", "click Panel_login btn_enter_into_game", "wait 5");
+		GameRun.Do("type input_loginName " + login, "type input_loginPwd pw", "click Panel_login btn_enter_into_game", "wait 5",
+			"click Panel_give_money btn_return", "frames 5");                      // the gift after the first: +88
 	}
 
 	// ---------------------------------------------------------------- M1 maps
@@ -45,14 +46,14 @@ public class MapScreenTests
 		Assert.False(GameRun.Saw("on: Panel_chooseCar"));                  // a locked map opens no garage
 
 		GameRun.Do("click Panel_chooseMap btn_unlock_map unlock_map_02", "wait 1");
-		Assert.Equal(1000 + 100 - 1000, totalALL_net.your_money);           // first unlock pays 100 (new_trip)
+		Assert.Equal(1100 + 100 - 1000, totalALL_net.your_money);           // the gift, and the first unlock pays 100 (new_trip)
 		Assert.True(GameRun.Saw("label label_achieve_name: 新黑帮") && GameRun.Saw("off: map_locked_02"), GameRun.Dump());
 		Assert.StartsWith("1|0|0|0|0|0|0|0|0,1|1|0,", AtServer(login));
 
 		GameRun.Do("click Panel_chooseMap btn_chooseMap btn_map_03", "click Panel_chooseMap btn_unlock_map unlock_map_03");
 		Assert.True(GameRun.Saw("on: Panel_shop_02"));
 		Assert.Equal(0, totalALL_net.Map_has_Bought[3]);
-		Assert.Equal(100, totalALL_net.your_money);
+		Assert.Equal(200, totalALL_net.your_money);
 	}
 
 	// ---------------------------------------------------------------- M2, M3 garage (chooseCar03) and the race start
@@ -66,7 +67,7 @@ public class MapScreenTests
 		GameRun.Do("click Panel_chooseCar btn_buy_car", "frames 5");                  // car 3: 1500 > 1000
 		Assert.True(GameRun.Saw("on: Panel_shop_02"));
 		GameRun.Do("click Panel_shop_02 btn_return", "frames 5", "click Panel_chooseCar btn_lastCar", "click Panel_chooseCar btn_buy_car", "wait 1");
-		Assert.Equal(1000 - 1000 + 100, totalALL_net.your_money);                     // car 2, and 100 for the first car (new_car)
+		Assert.Equal(1100 - 1000 + 100, totalALL_net.your_money);                     // car 2, and 100 for the first car (new_car)
 		Assert.StartsWith("1|1|0|", AtServer(login));
 
 		GameRun.Do("click Panel_chooseCar btn_startGame", "wait 2");
@@ -86,11 +87,11 @@ public class MapScreenTests
 			"click Panel_Modify_Car Btn_MaxSpeed_level_Up", "click Panel_Modify_Car Btn_MaxSpeed_level_Up", "click Panel_Modify_Car Btn_Throttle_level_Up",
 			"click Panel_Modify_Car btn_Volume_add", "wait 1");
 		Assert.True(GameRun.Saw("label label_price_MaxSpeed: 600") && GameRun.Saw("billing: request 7 -> not paid"), GameRun.Dump());
-		Assert.Equal(1000 + 100 - 200 - 400 - 200, totalALL_net.your_money);        // first upgrade pays 100 (knife_cow)
+		Assert.Equal(1100 + 100 - 200 - 400 - 200, totalALL_net.your_money);        // first upgrade pays 100 (knife_cow)
 		Assert.Equal(1, totalALL_net.Car_Volume[1]);
 
 		NewStart(login);
-		Assert.Equal(300, totalALL_net.your_money);
+		Assert.Equal(400 + 88, totalALL_net.your_money);
 		Assert.Equal(2, totalALL_net.Car_MaxSpeed[1]);
 		Assert.Equal(1, totalALL_net.Car_Throttle[1]);
 
@@ -126,7 +127,7 @@ public class MapScreenTests
 		GameRun.Do("frames 2", "click Panel_chooseCar02 reset_parameter", "click Panel_chooseCar02 nextCar_button", "click Panel_chooseCar02 buy_car",
 			"click Panel_chooseCar02 Btn_go_to_introduce", "click Panel_chooseCar02 btn_return_from_introduce");
 		Assert.True(GameRun.Saw("on: introduec_page_02") && GameRun.Saw("on: sign_haveCar"), GameRun.Dump());
-		Assert.Equal(1000 - 1000 + 100 + 100, totalALL_net.your_money);              // new_car and cross_time pay 100 each
+		Assert.Equal(1100 - 1000 + 100 + 100, totalALL_net.your_money);              // new_car and cross_time pay 100 each
 		for (int i = 0; i < 7; i++) GameRun.Do("click Panel_chooseCar02 nextCar_button");
 		GameRun.Do("click Panel_chooseCar02 buy_car");                                // car 9: 6000, too few coins
 		Assert.Equal(9, chooseCar02.current_showCar);
@@ -135,7 +136,7 @@ public class MapScreenTests
 
 		NewStart(login);
 		Assert.Equal(1, totalALL_net.yourCar_has_Bought[2]);
-		Assert.Equal(200, totalALL_net.your_money);
+		Assert.Equal(300 + 88, totalALL_net.your_money);
 		chooseCar02.current_showCar = 2;
 		Engine.FindAny("Panel_chooseCar02").SetActive(true);
 		GameRun.Do("frames 2", "click Panel_chooseCar02 reset_parameter", "click Panel_chooseCar02 chooseCar_Btn", "frames 2");
@@ -152,7 +153,7 @@ public class MapScreenTests
 		for (int i = 1; i <= 7; i++) GameRun.Do("click Panel_shop_01 btn_buy_money money_0" + i);
 		for (int i = 0; i <= 6; i++) Assert.True(GameRun.Saw("billing: request " + i + " -> not paid"), GameRun.Dump());
 		Assert.True(GameRun.Saw("analytics: 113"));
-		Assert.Equal(1000, totalALL_net.your_money);
+		Assert.Equal(1100, totalALL_net.your_money);
 		Assert.False(IAPTools.isNowBuying);
 		GameRun.Do("click Panel_shop_01 btn_return", "frames 5", "click Panel_chooseMap btn_chooseCar", "frames 5",
 			"click Panel_chooseCar btn_nextCar", "click Panel_chooseCar btn_nextCar", "click Panel_chooseCar btn_buy_car", "frames 5");
@@ -161,7 +162,7 @@ public class MapScreenTests
 		GameRun.Do("click Panel_shop_02 btn_buy_money money_02", "click Panel_shop_02 btn_return", "frames 5");
 		Assert.True(GameRun.Saw("billing: request 1 -> not paid") && GameRun.Saw("on: car_Model_04"), GameRun.Dump());
 		Assert.False(chooseCar03.is_showing_2rd_screen);
-		Assert.Equal(1000, totalALL_net.your_money);
+		Assert.Equal(1100, totalALL_net.your_money);
 	}
 
 	[Fact]
@@ -170,7 +171,7 @@ public class MapScreenTests
 		LogIn("paid");
 		BillingService.AnswerPaidForTest(true);
 		GameRun.Do("click Panel_chooseMap btn_shop_01", "click Panel_shop_01 btn_buy_money money_03");
-		Assert.Equal(1000 + 3500, totalALL_net.your_money);
+		Assert.Equal(1100 + 3500, totalALL_net.your_money);
 		GameRun.Do("click Panel_shop_01 btn_return", "frames 5", "click Panel_chooseMap btn_chooseCar", "frames 5",
 			"click Panel_chooseCar btn_Modify", "frames 5", "click Panel_Modify_Car btn_Volume_add", "frames 2");
 		Assert.Equal(2, totalALL_net.Car_Volume[1]);
@@ -240,17 +241,13 @@ public class MapScreenTests
 	[Fact]
 	public void PraiseAndAboutPayOnceAndTheGiftPaysLessAfterTheFirst()
 	{
-		LogIn("gift");
+		string login = LogIn("gift");
 		GameRun.Do("click Panel_chooseMap btn_praise", "click Panel_praise btn_sure", "click Panel_chooseMap btn_praise", "click Panel_praise btn_sure",
 			"click Panel_chooseMap btn_about", "click Panel_about btn_return", "click Panel_chooseMap btn_about", "click Panel_about btn_return");
-		Assert.Equal(1000 + 500 + 200, totalALL_net.your_money);
+		Assert.Equal(1100 + 500 + 200, totalALL_net.your_money);                   // the first gift was 100
 		Assert.True(GameRun.Saw("label label_achieve_name: so.lovely") && GameRun.Saw("label label_achieve_name: 关于我们"), GameRun.Dump());
-		for (int i = 0; i < 2; i++)
-		{
-			Engine.FindAny("Panel_give_money").SetActive(true);                     // nothing in src/ opens the gift panel
-			GameRun.Do("click Panel_give_money btn_return");
-		}
-		Assert.Equal(1700 + 100 + 88, totalALL_net.your_money);
+		NewStart(login);
+		Assert.Equal(1800 + 88, totalALL_net.your_money);
 		Assert.True(GameRun.Saw("label label_money: 1888"), GameRun.Dump());
 	}
 
@@ -264,11 +261,11 @@ public class MapScreenTests
 		PlayerPrefs.SetString(login + "_mapbestTimeString02", "01:02:03");                // a race on map 2 left its best time
 		chooseCar03.current_showCar = 1;
 		GameRun.RegisterAndLogIn(login, "pw");
-		Assert.True(GameRun.Saw("label label_money: 1000") && GameRun.Saw("label label_best_time_01: 暂 无")
+		Assert.True(GameRun.Saw("label label_money: 1100") && GameRun.Saw("label label_best_time_01: 暂 无")
 			&& GameRun.Saw("label label_best_time_02: 01:02:03"), GameRun.Dump());
 		GameRun.Do("click Panel_chooseMap btn_chooseCar", "frames 5", "click Panel_chooseCar btn_lastCar", "click Panel_chooseCar btn_nextCar",
 			"click Panel_chooseCar btn_Modify", "frames 5", "click Panel_Modify_Car Btn_Throttle_level_Up");
 		Assert.True(GameRun.Saw("label label_car_price: 6000") && GameRun.Saw("label label_car_price: 0") && GameRun.Saw("label label_price_Throttle: 400")
-			&& GameRun.Saw("label label_money_modify: 900"), GameRun.Dump());             // car 9's price, then car 1's upgrade
+			&& GameRun.Saw("label label_money_modify: 1000"), GameRun.Dump());             // car 9's price, then car 1's upgrade
 	}
 }

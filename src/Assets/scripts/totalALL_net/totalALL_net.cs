@@ -128,6 +128,7 @@ public class totalALL_net : MonoBehaviour {
 	public GameObject Camera_NGUI;
 	public Material[] Scene_skybox = new Material[4];
 	public GameObject Notice_prefab;
+	public GameObject Panel_give_money;
 
 	public AudioClip audio_finishTrigger;
 	public AudioClip audio_gold_money;
@@ -220,6 +221,10 @@ public class totalALL_net : MonoBehaviour {
 		has_finish_tutorial = PlayerPrefs.GetInt("has_finish_tutorial", 0);
 		knife_cow = PlayerPrefs.GetInt("knife_cow", 0);
 		modify_er = PlayerPrefs.GetInt("modify_er", 0);
+
+		//登录进地图界面时送金币 (关掉 Panel_give_money 时发: 第一次100, 以后88)
+		show_give_money = true;
+		Panel_give_money.SetActiveRecursively(true);
 	}
 
 	//选车界面已经 LoadLevelAsync 了赛道场景(async), 这里准备比赛

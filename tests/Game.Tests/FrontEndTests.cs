@@ -17,21 +17,7 @@ public class FrontEndTests
 		return "http://127.0.0.1:" + port;
 	}
 
-	// A new run of the game keeping the PlayerPrefs file of the last one.
-	static void Restart()
-	{
-		string prefs = Engine.PrefsFile;
-		GameRun.Start();
-		Engine.PrefsFile = prefs;
-	}
-
 	static string Value(string input) { return Engine.FindAny(input).GetComponent<UIInput>().value; }
-
-	static void Register(string login, string pwd)
-	{
-		GameRun.Do("click Panel_login btn___go_to_register", "type input_regLoginName " + login, "type input_regLoginPwd " + pwd,
-			"type input_regNickName N" + login, "click Panel_login_register btn_register", "wait 1", "click uiControlObj clickDialogConfirm", "frames 5");
-	}
 
 	// ---- F1, F2: first launch download, splash slideshow
 
@@ -103,13 +89,13 @@ public class FrontEndTests
 		GameRun.Start();
 		string a = GameRun.NewName("fa"), b = GameRun.NewName("fb");
 		GameRun.ToLogin();
-		Register(a, "pa");
-		Register(b, "pb");
+		GameRun.Register(a, "pa");
+		GameRun.Register(b, "pb");
 		GameRun.Do("type input_loginName " + a, "type input_loginPwd pa", "click Panel_login btn_enter_into_game", "wait 5");
 		Assert.True(GameRun.Saw("on: Panel_chooseMap") && GameRun.Saw("label label_money: 1000"), GameRun.Dump());
 		Assert.Equal(a, PlayerPrefs.GetString("playerLoginName", ""));   // this account's PlayerPrefs keys, not the last registered one's
 
-		Restart();
+		GameRun.Restart();
 		GameRun.ToLogin();
 		Assert.Equal(a, Value("input_loginName"));
 		Assert.Equal("pa", Value("input_loginPwd"));
@@ -164,8 +150,8 @@ public class FrontEndTests
 		GameRun.Start();
 		string a = GameRun.NewName("fc"), b = GameRun.NewName("fd");
 		GameRun.ToLogin();
-		Register(a, "old");
-		Register(b, "pb");
+		GameRun.Register(a, "old");
+		GameRun.Register(b, "pb");
 		GameRun.Do("click Panel_login btn_change_code", "type input_LoginName " + a, "type input_LoginCode old", "type input_NewCode n1",
 			"type input_Sure_NewCode n2", "click Panel_Login_Change_Code btn_login_changeCode___sure", "wait 4");
 		Assert.True(GameRun.Saw("label lab_maskContent: 密码不一致,请重新输入"), GameRun.Dump());

@@ -49,10 +49,24 @@ public static class GameRun
 	public static void RegisterAndLogIn(string login, string pwd)
 	{
 		ToLogin();
+		Register(login, pwd);
+		Do("click Panel_login btn_enter_into_game", "wait 5", "click Panel_give_money btn_return", "frames 5");
+	}
+
+	// From the login panel: registers an account (nickname "N" + login) and confirms the dialog.
+	public static void Register(string login, string pwd)
+	{
 		Do("click Panel_login btn___go_to_register", "type input_regLoginName " + login, "type input_regLoginPwd " + pwd,
 			"type input_regNickName N" + login, "click Panel_login_register btn_register", "wait 1",
-			"click uiControlObj clickDialogConfirm", "frames 5", "click Panel_login btn_enter_into_game", "wait 5",
-			"click Panel_give_money btn_return", "frames 5");
+			"click uiControlObj clickDialogConfirm", "frames 5");
+	}
+
+	// The game started again on the same PlayerPrefs file.
+	public static void Restart()
+	{
+		string prefs = Engine.PrefsFile;
+		Start();
+		Engine.PrefsFile = prefs;
 	}
 
 	public static bool Saw(string line) { return Lines.Contains(line); }

@@ -27,9 +27,7 @@ public class MapScreenTests
 	// The game started again on the same PlayerPrefs file, logging in with the account.
 	static void NewStart(string login)
 	{
-		string prefs = Engine.PrefsFile;
-		GameRun.Start();
-		Engine.PrefsFile = prefs;
+		GameRun.Restart();
 		GameRun.ToLogin();
 		GameRun.Do("type input_loginName " + login, "type input_loginPwd pw", "click Panel_login btn_enter_into_game", "wait 5",
 			"click Panel_give_money btn_return", "frames 5");                      // the gift after the first: +88

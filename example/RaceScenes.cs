@@ -83,6 +83,15 @@ public static class RaceScenes
 		return Point(name, parent, p, yaw);
 	}
 
+	// The claw's trigger box (6 wide, 40 high) at the claw, with the claw script T on it.
+	static T ClawTrigger<T>(GameObject claw) where T : Component
+	{
+		GameObject trigger = SceneKit.Obj(typeof(T).Name, claw);
+		trigger.transform.localPosition = Vector3.zero;	// at the claw (a new child keeps its world position)
+		Box(trigger, new Vector3(6, 40, 6), true);
+		return SceneKit.Add<T>(trigger);
+	}
+
 	static BoxCollider Box(GameObject go, Vector3 size, bool trigger)
 	{
 		BoxCollider b = SceneKit.Add<BoxCollider>(go);
@@ -275,11 +284,8 @@ public static class RaceScenes
 		// the claw: sinks from above the east straight, between box_collider__150 and __180; its Start gives it the player's car (made by
 		// scene01_control_net.Start, so the claw comes after sceneControl)
 		GameObject claw = Point("claw", track, new Vector3(150, 20, 25), 0);
-		GameObject clawTrigger = SceneKit.Obj("trigger_of_claw", claw);
-		clawTrigger.transform.localPosition = Vector3.zero;	// at the claw (a new child keeps its world position)
-		Box(clawTrigger, new Vector3(6, 40, 6), true);
-		trigger_of_claw tc = SceneKit.Add<trigger_of_claw>(clawTrigger);
-		tc.animator = SceneKit.Add<Animator>(clawTrigger);
+		trigger_of_claw tc = ClawTrigger<trigger_of_claw>(claw);
+		tc.animator = SceneKit.Add<Animator>(tc.gameObject);
 		tc.claw_obj = claw;
 		tc.Born_position_for_transfer = SceneKit.Obj("claw_car_point", claw).transform;
 		tc.Target_position_for_drop_car = OnLoop("claw_drop_point", track, 335).transform;
@@ -397,11 +403,8 @@ public static class RaceScenes
 
 		GameObject track = SceneKit.Obj("track");
 		GameObject claw = Point("claw_original", track, new Vector3(0, 20, 60), 0);
-		GameObject clawTrigger = SceneKit.Obj("trigger_of_claw_original", claw);
-		clawTrigger.transform.localPosition = Vector3.zero;	// at the claw (a new child keeps its world position)
-		Box(clawTrigger, new Vector3(6, 40, 6), true);
-		trigger_of_claw_original tc = SceneKit.Add<trigger_of_claw_original>(clawTrigger);
-		tc.animator = SceneKit.Add<Animator>(clawTrigger);
+		trigger_of_claw_original tc = ClawTrigger<trigger_of_claw_original>(claw);
+		tc.animator = SceneKit.Add<Animator>(tc.gameObject);
 		tc.claw_obj = claw;
 		tc.Born_position_for_transfer = car.transform;
 		tc.Target_position_for_drop_car = Point("claw_drop_point", track, new Vector3(0, 0, 100), 0).transform;

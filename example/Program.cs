@@ -83,8 +83,12 @@ public static class Program
 				break;
 			case "type":
 				if (w.Length < 2) goto default;
-				Find(w[1]).GetComponent<UIInput>().value = w.Length > 2 ? rest.Substring(rest.IndexOf(' ') + 1) : "";
+				string text = w.Length > 2 ? rest.Substring(rest.IndexOf(' ') + 1) : "";
+				UIScrollBar bar = Find(w[1]).GetComponent<UIScrollBar>();	// a slider: the player drags it to VALUE (0 to 1)
+				if (bar != null) bar.value = F(text);
+				else Find(w[1]).GetComponent<UIInput>().value = text;
 				break;
+			case "tilt": Engine.acceleration = new Vector3(F(w[1]), 0, 0); break;	// held until the next tilt
 			case "move":
 				if (w.Length < 5) goto default;
 				Find(w[1]).transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4]));
@@ -104,7 +108,7 @@ public static class Program
 		return go;
 	}
 
-	// Every active object, indented under its parent, with its UILabel text and UIInput value.
+	// Every active object, indented under its parent, with its UILabel text and UIInput value, and a car's place and heading.
 	static void Show()
 	{
 		Dictionary<Transform, List<GameObject>> kids = new Dictionary<Transform, List<GameObject>>();
@@ -127,6 +131,9 @@ public static class Program
 		if (label != null) line += ": " + label.text;
 		UIInput input = go.GetComponent<UIInput>();
 		if (input != null) line += " [" + input.value + "]";
+		if (go.GetComponent<Rigidbody>() != null)	// a car: where it is and where it heads (degrees from north, clockwise)
+			line += string.Format(System.Globalization.CultureInfo.InvariantCulture, " at {0:0.0} {1:0.0} {2:0.0} heading {3:0}",
+				go.transform.position.x, go.transform.position.y, go.transform.position.z, go.transform.eulerAngles.y);
 		Console.WriteLine(line);
 		List<GameObject> list;
 		if (kids.TryGetValue(go.transform, out list)) foreach (GameObject k in list) Show(k, depth + 1, kids);

@@ -21,6 +21,7 @@ namespace StandIn
 		public static string ResourcesFolder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		public static float FixedStep = 0.02f;
 		public static bool QuitCalled;
+		public static Vector3 acceleration;	// the device's accelerometer (Input.acceleration); the start's `tilt` sets x
 
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<GameObject> prefabs = new List<GameObject>();
@@ -164,6 +165,7 @@ namespace StandIn
 			guiPressed = pendingGui = null;
 			loadedLevelName = null;
 			QuitCalled = false;
+			acceleration = Vector3.zero;
 			UnityEngine.Random.rng = new System.Random(0);
 			PlayerPrefs.ResetMemory();
 		}

@@ -20,6 +20,8 @@ namespace UnityEngine
 		{
 			return button == 0 && Engine.mouseDown;
 		}
+
+		public static Vector3 acceleration { get { return Engine.acceleration; } }
 	}
 
 	public sealed class Application

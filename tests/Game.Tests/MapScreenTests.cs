@@ -186,15 +186,18 @@ public class MapScreenTests
 		Assert.Equal(0.3f, AudioListener.volume);
 		Assert.True(GameRun.Saw("off: show_soundVolume_03") && !GameRun.Saw("off: show_soundVolume_02"), GameRun.Dump());
 		GameRun.Do("click Panel_setup btn_toggle_special_Effect");
-		Engine.FindAny("Garvity_ScrollBar").GetComponent<UIScrollBar>().scrollValue = 1f;   // the player drags the slider to the end
-		GameRun.Do("click Panel_setup btn_return_total_all", "frames 5");
+		GameRun.Do("type Garvity_ScrollBar 1", "click Panel_setup btn_return_total_all", "frames 5");   // the slider dragged to the end
 		Assert.True(GameRun.Saw("on: special_Effect_off") && GameRun.Saw("off: Panel_setup"), GameRun.Dump());
 
+		PlayerPrefs.SetInt("has_finish_tutorial", 1);                                 // the race after, without the tutorial
+		PlayerPrefs.Save();
 		NewStart(login);
 		Assert.Equal(0, totalALL_net.SpecialEffects);
 		Assert.Equal(2f, totalALL_net.gravity_Rate);
 		GameRun.Do("click Panel_chooseMap btn_chooseCar", "frames 5", "click Panel_chooseCar btn_startGame", "wait 1");
 		Assert.True(GameRun.Saw("off: shadowProjector_01") && GameRun.Saw("off: shadowProjector_09"), GameRun.Dump());   // car shadows follow
+		GameRun.Do("wait 4", "click Panel_gameBtn btn_forward_onPress", "wait 1", "tilt 1", "wait 0.5", "tilt 0", "wait 0.5");
+		Assert.Equal(60f, GameObject.Find("player_car_01_prefabs_new(Clone)").transform.eulerAngles.y, 1);   // 60 degrees a second, doubled by the gravity
 	}
 
 	// ---------------------------------------------------------------- M8 achievements

@@ -21,6 +21,7 @@ public class NewDriving_net : MonoBehaviour {
 	public float coast_deceleration = 3f;
 	public float over_speed_deceleration = 5f;	//超过最高速度(氮气过后)慢慢回落
 	public float click_throttle_time = 0.3f;
+	public float steer_speed = 60f;		//手机倾斜到底(重力1)时每秒转多少度
 
 	bool throttle_forward;
 	bool throttle_back;
@@ -145,6 +146,12 @@ public class NewDriving_net : MonoBehaviour {
 		if( run_into_wall ){
 			run_into_wall = false;
 			new_speed = new_speed * 0.5f;
+		}
+
+		//重力感应转向：手机左右倾斜(Input.acceleration.x)，灵敏度是设置里的重力(gravity_Rate)
+		if( speed > 1f || speed < -1f ){
+			transform.Rotate( new Vector3( 0f, Input.acceleration.x * totalALL_net.gravity_Rate * steer_speed * dt, 0f ) );
+			forward = transform.forward;
 		}
 
 		//只改沿车头方向的速度，竖直方向的速度(重力)留着

@@ -288,8 +288,8 @@ namespace GameServer
 		{
 			Account a = Auth(q);
 			int car = GetInt(q, "itemID", -1);
-			if (a == null || car < 0 || car >= CarCount || a.cars[car] == 1 || a.silver < CarPrices[car]) return Fail;
-			a.silver -= CarPrices[car];
+			if (a == null || car < 0 || car >= CarCount || a.cars[car] == 1) return Fail;   // the game has paid with its own coins
+			a.silver = Math.Max(0, a.silver - CarPrices[car]);
 			a.cars[car] = 1;
 			return Lines("result=1", "silverMoney=" + a.silver);
 		}
@@ -298,24 +298,24 @@ namespace GameServer
 		{
 			Account a = Auth(q);
 			int map = GetInt(q, "itemID", -1);
-			if (a == null || map < 0 || map >= MapCount || a.maps[map] == 1 || a.silver < MapPrices[map]) return Fail;
-			a.silver -= MapPrices[map];
+			if (a == null || map < 0 || map >= MapCount || a.maps[map] == 1) return Fail;
+			a.silver = Math.Max(0, a.silver - MapPrices[map]);
 			a.maps[map] = 1;
 			return Lines("result=1", "silverMoney=" + a.silver);
 		}
 
-		// itemID: car 0..8; gaizhuangID: 0 torque, 1 max speed, 2 volume, 3 nitro, 4 throttle; size: levels to add (default 1)
+		// itemID: car 0..8; gaizhuangID: 0 torque, 1 max speed, 2 volume, 3 nitro, 4 throttle; size: levels to add (default 1).
+		// Torque and volume are sold only through billing, never sent here. The coin steps the game has paid for are recorded.
 		string Tune(Dictionary<string, string> q)
 		{
 			Account a = Auth(q);
 			int car = GetInt(q, "itemID", -1), part = GetInt(q, "gaizhuangID", -1), steps = GetInt(q, "size", 1);
-			if (a == null || car < 0 || car >= CarCount || part < 0 || part > 4 || steps < 1 || a.cars[car] != 1) return Fail;
+			if (a == null || car < 0 || car >= CarCount || part < 1 || part > 4 || part == 2 || steps < 1 || a.cars[car] != 1) return Fail;
 			int level = a.tuning[car, part];
 			if (level + steps > MaxTuningLevel) return Fail;
 			int cost = 0;
 			for (int i = 0; i < steps; i++) cost += TuningPrices[level + i];
-			if (a.silver < cost) return Fail;
-			a.silver -= cost;
+			a.silver = Math.Max(0, a.silver - cost);
 			a.tuning[car, part] = level + steps;
 			return Lines("result=1", "level=" + a.tuning[car, part], "silverMoney=" + a.silver);
 		}

@@ -52,6 +52,10 @@ public class MapScreenTests
 		Assert.True(GameRun.Saw("on: Panel_shop_02"));
 		Assert.Equal(0, totalALL_net.Map_has_Bought[3]);
 		Assert.Equal(200, totalALL_net.your_money);
+
+		totalALL_net.your_money = 2038;
+		GameRun.Do("click Panel_shop_02 btn_return", "frames 5", "click Panel_chooseMap btn_unlock_map unlock_map_03");
+		Assert.Equal(2038 - 2000 + 500, PlayerPrefs.GetInt(login + "_your_money"));  // every map unlocked pays 500, saved
 	}
 
 	// ---------------------------------------------------------------- M2, M3 garage (chooseCar03) and the race start
@@ -101,6 +105,9 @@ public class MapScreenTests
 		Assert.Equal(5, totalALL_net.Car_MaxSpeed[1]);
 		Assert.Equal(2600, totalALL_net.your_money);
 		Assert.True(GameRun.Saw("off: label_price_MaxSpeed") && !GameRun.SawStart("error"), GameRun.Dump());
+		GameRun.Do("wait 1");
+		NewStart(login);
+		Assert.Equal(5, totalALL_net.Car_MaxSpeed[1]);                                // the server keeps the steps paid with the game's own coins
 	}
 
 	[Fact]

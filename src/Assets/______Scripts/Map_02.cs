@@ -732,6 +732,7 @@ public class chooseMap02 : MonoBehaviour {
 			PlayerPrefs.SetInt(PlayerPrefs.GetString ("playerLoginName","")+"_trip_all_place", 1);				
 
 			totalALL_net.your_money = totalALL_net.your_money + 500;
+			PlayerPrefs.SetInt(PlayerPrefs.GetString ("playerLoginName","")+"_your_money",totalALL_net.your_money);
 
 			PlayerPrefs.Save();
 		}

@@ -6,12 +6,12 @@
 // z north): from the start line at (0,0,0) north to (0,0,75), east to (150,0,75), south to (150,0,-75), west to (0,0,-75),
 // north back to the line.
 // "s" below is the distance along the loop from the start line. Trigger boxes are cubes (edge in brackets) around the point.
-//   checkpoints  box_collider__V (test_box_collider_trigger_net, value V; [12]); V = 0 is also the lap line (check_lap_add):
-//       box_collider__0    (0,0,0)      box_collider__30   (0,0,50)     box_collider__60   (25,0,75)    box_collider__90   (75,0,75)
-//       box_collider__120  (125,0,75)   box_collider__150  (150,0,50)   box_collider__180  (150,0,0)    box_collider__210  (150,0,-50)
-//       box_collider__240  (125,0,-75)  box_collider__270  (75,0,-75)   box_collider__300  (25,0,-75)   box_collider__330  (0,0,-50)
-//       (one checkpoint each 50 m; the values rise by 30 < 35, so passing them in order counts; 330 >= every map's
-//       lap_add_need_already_Value, so the next pass of box_collider__0 adds a lap)
+//   checkpoints  box_collider__V (test_box_collider_trigger_net, value V; [12]), one each 50 m: checkpoint i (0..11) at
+//       (0,0,0) (0,0,50) (25,0,75) (75,0,75) (125,0,75) (150,0,50) (150,0,0) (150,0,-50) (125,0,-75) (75,0,-75) (25,0,-75) (0,0,-50);
+//       checkpoint 0 (V = 0) is also the lap line (check_lap_add). V rises evenly from 0 to the map's lap_add_need_already_Value
+//       (chooseCar03: 183, 310, 165), reached only by checkpoint 11 (V = 183 * i / 11 rounded up on map 1: box_collider__0, __17,
+//       __34, ... __167, __183); each step is under 35, so passing them in order counts, and a lap counts at the line only after
+//       the whole loop)
 //   finish_line (finish_trigger; [12]) (0,0,0), on the lap line
 //   new_comer_trigger [4] (0,0,12)
 //   coins gold_01..gold_09 (gold_trigger, tag money_trigger, under total_sliver; [2]):
@@ -47,11 +47,16 @@ public static class RaceScenes
 
 	const int Waypoints = 320;
 	const float LoopLength = 600f;
+	static readonly int[] lapValues = { 183, 310, 165 };	// each map's lap_add_need_already_Value (chooseCar03)
 	static readonly float[] coins = { 34, 38, 42, 234, 238, 242, 434, 438, 442 };
 
 	public static void Register()
 	{
-		foreach (string n in netScenes) Engine.RegisterScene(n, () => SceneKit.Quiet(BuildNetRace));
+		for (int m = 0; m < netScenes.Length; m++)
+		{
+			int lapValue = lapValues[m];
+			Engine.RegisterScene(netScenes[m], () => SceneKit.Quiet(() => BuildNetRace(lapValue)));
+		}
 		foreach (string n in oldScenes) Engine.RegisterScene(n, () => SceneKit.Quiet(BuildOldRace));
 		Engine.RegisterScene("nullForSecne", () => { });
 	}
@@ -137,7 +142,7 @@ public static class RaceScenes
 	}
 
 	//==================================================================== the race maps (chooseCar03)
-	static void BuildNetRace()
+	static void BuildNetRace(int lapValue)
 	{
 		// the explosion pop-ups handle_ai_explosion makes (they pulse and go, auto_scale_01)
 		GameObject explosion = SceneKit.Obj("explosion");
@@ -179,10 +184,10 @@ public static class RaceScenes
 
 		GameObject track = SceneKit.Obj("track");
 
-		// checkpoints: box_collider__0, __30, ... __330, one each 50 m
+		// checkpoints, one each 50 m, their values rising to the map's lap value at the last
 		for (int i = 0; i < 12; i++)
 		{
-			GameObject cp = Trigger("box_collider__" + i * 30, track, i * 50, 12);
+			GameObject cp = Trigger("box_collider__" + (i * lapValue + 10) / 11, track, i * 50, 12);
 			test_box_collider_trigger_net t = SceneKit.Add<test_box_collider_trigger_net>(cp);
 			t.check_lap_add = i == 0;
 			t.transform_for_reposition = cp.transform;
@@ -281,7 +286,7 @@ public static class RaceScenes
 		SceneKit.Add<tool_type01>(sceneControl);
 		SceneKit.Add<FPSDisplayScript>(sceneControl);
 
-		// the claw: sinks from above the east straight, between box_collider__150 and __180; its Start gives it the player's car (made by
+		// the claw: sinks from above the east straight, between the checkpoints at (150,0,50) and (150,0,0); its Start gives it the player's car (made by
 		// scene01_control_net.Start, so the claw comes after sceneControl)
 		GameObject claw = Point("claw", track, new Vector3(150, 20, 25), 0);
 		trigger_of_claw tc = ClawTrigger<trigger_of_claw>(claw);

@@ -40,7 +40,7 @@ public class RaceEndTests
 	public void FinishRanksThePlayerPaysThePlaceAndKeepsOnlyTheBetterTime()
 	{
 		string login = Race(true);
-		Drive(0, 0, 0, 50, 25, 75, 75, 75, 0, 0);                                // back to the line after a part of the lap
+		Drive(0, 0, 0, 50, 25, 75, 75, 75, 125, 75, 150, 50, 150, 0, 150, -50, 0, 0);   // back to the line after a part of the lap
 		Assert.False(GameRun.Saw("on: Panel_result"));
 		int before = totalALL_net.your_money;
 		Drive();

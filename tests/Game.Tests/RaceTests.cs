@@ -109,7 +109,7 @@ public class RaceTests
 		Assert.Equal(6, race.player_current_rank);                                   // the AI cars crossed the line, the player not yet
 		Drive(car, 0, 0, 0, 50, 25, 75, 75, 75, 125, 75, 150, 50, 150, 0);
 		Assert.Equal(1, scene01_control_net.player_Current_lap);
-		Assert.Equal(180, race.player_already_Value);
+		Assert.Equal(90, race.player_already_Value);                                 // map 3: 165 * 6 / 11
 		Assert.False(GameRun.Saw("on: show_current_Lap_label_03"));
 		Drive(car, 150, -50, 125, -75, 75, -75, 25, -75, 0, -50, 0, 0);
 		Assert.Equal(2, scene01_control_net.player_Current_lap);
@@ -127,7 +127,7 @@ public class RaceTests
 		Assert.True(GameRun.Saw("on: wrong_direction_tip"), GameRun.Dump());
 		GameRun.Do("wait 8");
 		Assert.True(GameRun.Lines.LastIndexOf("off: wrong_direction_tip") > GameRun.Lines.IndexOf("on: wrong_direction_tip"));
-		Assert.Equal(180f, car.transform.eulerAngles.y, 1);                           // put back on box_collider__150, facing south
+		Assert.Equal(180f, car.transform.eulerAngles.y, 1);                           // put back on the checkpoint at (150,0,50), facing south
 		Assert.True(car.transform.position.z < 50f && car.transform.position.x == 150f && Speed(car) < 0f);
 	}
 

@@ -166,7 +166,7 @@ namespace StandIn
 			loadedLevelName = null;
 			QuitCalled = false;
 			acceleration = Vector3.zero;
-			UnityEngine.Random.rng = new System.Random(0);
+			UnityEngine.Random.rng = new System.Random();
 			PlayerPrefs.ResetMemory();
 		}
 

@@ -223,10 +223,10 @@ namespace UnityEngine
 		}
 	}
 
-	// Seeded the same on every run (and by StandIn.Engine.Reset), so runs repeat exactly.
+	// Seeded differently at each start (and by StandIn.Engine.Reset), as Unity's is.
 	public sealed class Random
 	{
-		internal static System.Random rng = new System.Random(0);
+		internal static System.Random rng = new System.Random();
 
 		// min included, max excluded.
 		public static int Range(int min, int max)

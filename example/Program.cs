@@ -77,7 +77,14 @@ public static class Program
 			case "load": Engine.LoadScene(rest); break;
 			case "click":
 				if (w.Length < 3) goto default;
-				if (w.Length > 3) Find(w[1]).SendMessage(w[2], Find(w[3]));
+				int number;
+				if (w.Length > 3 && int.TryParse(w[3], out number))	// an NGUI 3 event delegate with its number: calls METHOD(ARG) on OBJECT's scripts, shown or not
+					foreach (MonoBehaviour mb in Find(w[1]).GetComponents<MonoBehaviour>())
+					{
+						MethodInfo m = mb.GetType().GetMethod(w[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+						if (m != null) m.Invoke(mb, new object[] { number });
+					}
+				else if (w.Length > 3) Find(w[1]).SendMessage(w[2], Find(w[3]));
 				else Find(w[1]).SendMessage(w[2]);
 				Engine.Frame();
 				break;

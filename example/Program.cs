@@ -78,12 +78,7 @@ public static class Program
 			case "click":
 				if (w.Length < 3) goto default;
 				int number;
-				if (w.Length > 3 && int.TryParse(w[3], out number))	// an NGUI 3 event delegate with its number: calls METHOD(ARG) on OBJECT's scripts, shown or not
-					foreach (MonoBehaviour mb in Find(w[1]).GetComponents<MonoBehaviour>())
-					{
-						MethodInfo m = mb.GetType().GetMethod(w[2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-						if (m != null) m.Invoke(mb, new object[] { number });
-					}
+				if (w.Length > 3 && int.TryParse(w[3], out number)) Engine.CallDelegate(Find(w[1]), w[2], number);	// a button passing its number
 				else if (w.Length > 3) Find(w[1]).SendMessage(w[2], Find(w[3]));
 				else Find(w[1]).SendMessage(w[2]);
 				Engine.Frame();

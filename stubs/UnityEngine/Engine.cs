@@ -421,6 +421,18 @@ namespace StandIn
 		internal static void SendMessage(GameObject go, string name, object arg, bool hasArg)
 		{
 			if (go.destroyed || !go.activeInHierarchy) return;
+			if (!Receive(go, name, arg)) Emit("error: SendMessage " + name + " has no receiver! (" + go.name + ")");
+		}
+
+		// An NGUI 3 button's event delegate with its argument: calls the method on the object's scripts whether the object
+		// is shown or not (the button is, elsewhere).
+		public static void CallDelegate(GameObject go, string name, object arg)
+		{
+			if (!Receive(go, name, arg)) Emit("error: event delegate " + name + " has no receiver! (" + go.name + ")");
+		}
+
+		static bool Receive(GameObject go, string name, object arg)
+		{
 			bool received = false;
 			foreach (Component c in go.components.ToArray())
 			{
@@ -428,7 +440,7 @@ namespace StandIn
 				if ((object)mb == null || mb.destroyed) continue;
 				if (Invoke(mb, name, arg)) received = true;
 			}
-			if (!received) Emit("error: SendMessage " + name + " has no receiver! (" + go.name + ")");
+			return received;
 		}
 
 		// ---------------------------------------------------------------- coroutines

@@ -105,6 +105,11 @@ namespace GameServer
 				{
 					using (StreamReader r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) posted = r.ReadToEnd();
 				}
+				// passwords come in the POST form (WebLogic), never in the address
+				q.Remove("playerLoginPwd");
+				q.Remove("playerNewPwd");
+				if (posted != null && (ctx.Request.ContentType ?? "").StartsWith("application/x-www-form-urlencoded"))
+					foreach (KeyValuePair<string, string> f in ParseQuery(posted)) q[f.Key] = f.Value;
 				string text;
 				lock (gate) text = Answer(page, q, posted, ctx.Request.ContentType);
 				if (text == null) { status = 404; text = "not found"; }
@@ -152,7 +157,7 @@ namespace GameServer
 					return string.Join("\r\n", new string[] {
 						HostPort, "1", HostPort, "一区", BaseUrl, BaseUrl, "default", BaseUrl, "3.3", "0", "300", "300", "15|25|30" });
 				// Billboard: its address file and the leaderboard page
-				case "ttbcdwebip.txt": return HostPort;
+				case "ttbcdwebip.txt": return HostPort + "\r\n";   // a text file, ending with its line end
 				case "billboard.aspx": return BillboardPage(q, posted, contentType);
 				// DownLoadAndCheckObb: the bundle list and the bundle (a blank placeholder)
 				case "obblist.txt": return BaseUrl + "/data.unity3d|1";

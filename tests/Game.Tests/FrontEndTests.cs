@@ -76,9 +76,13 @@ public class FrontEndTests
 		Assert.False(GameRun.Saw("on: Panel_login"));
 
 		web.baseWebServerForIP = new[] { GameRun.BaseUrl };
-		GameRun.Do("click uiControlObj clickDialogConfirm", "wait 2");
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");   // a device writing 3,3
+		try { GameRun.Do("click uiControlObj clickDialogConfirm", "wait 2"); }
+		finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
 		Assert.True(GameRun.Saw("on: Panel_login"), GameRun.Dump());
 		Assert.True(WebLogic.isDowloadBaseIPOK && WebLogic.isReadGSConfigSuccess);
+		Assert.Equal(3.3f, CS2WebServer.DataStruct.ServerConfigData._Instance.version);   // the server's "3.3", this client's version
 	}
 
 	// ---- F4: log in; the account is remembered and filled in next time
@@ -186,6 +190,7 @@ public class FrontEndTests
 		GameRun.Do("type inputField 傻逼车手", "click ALL_game_SOUND OnSubmitInputName");
 		Assert.Equal("*车手", Value("inputField_up_02"));
 		Assert.Equal("*车手", PlayerPrefs.GetString("ttbcd_PlayerNickName", ""));
+		Assert.Equal("#车手#", LoginUIControl.forbidenWordTest("傻逼车手GM"));   // every word of the list, not the first found
 	}
 
 	// ---- F9: help pages, About, more games by channel, quit

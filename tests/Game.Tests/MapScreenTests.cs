@@ -10,7 +10,8 @@ public class MapScreenTests
 	static string AtServer(string login)
 	{
 		using (HttpClient http = new HttpClient())
-			return http.GetStringAsync(GameRun.BaseUrl + "/GetMyCarsInfo.aspx?playerLoginName=" + login + "&playerLoginPwd=pw").Result.Split("\r\n")[1];
+			return http.PostAsync(GameRun.BaseUrl + "/GetMyCarsInfo.aspx?playerLoginName=" + login, new FormUrlEncodedContent(new[] {
+				new System.Collections.Generic.KeyValuePair<string, string>("playerLoginPwd", "pw") })).Result.Content.ReadAsStringAsync().Result.Split("\r\n")[1];
 	}
 
 	// A new account logged in, on the map screen; the screens' statics as a new game has them.

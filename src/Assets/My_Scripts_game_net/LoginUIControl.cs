@@ -58,7 +58,7 @@ public class LoginUIControl : MonoBehaviour
         DontDestroyOnLoad(this);
         // 加载禁词库，文档中每个词占一行 ，以换行符进行分割放入词库
         TextAsset ta = (TextAsset)Resources.Load("forbidenKey", typeof(TextAsset));
-        forbidenKeys = ta.text.Split('\r');
+        forbidenKeys = ta.text.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
         DontDestroyOnLoad(ui_root);
         DontDestroyOnLoad(uiControlObj);
         DontDestroyOnLoad(webLogicObj);
@@ -345,7 +345,7 @@ public class LoginUIControl : MonoBehaviour
         {
             if (msg.Contains(forbidenKeys[i].Trim()))
             {
-                return msg.Replace(forbidenKeys[i].Trim(), "#");
+                msg = msg.Replace(forbidenKeys[i].Trim(), "#");
             }
         }
         return msg;

@@ -234,7 +234,7 @@ public class WebLogic : MonoBehaviour {
 			ServerConfigData._Instance.channelsName = tmpStr[6].Trim();
 			ServerConfigData._Instance.channelsURL = tmpStr[7].Trim();
 			
-			ServerConfigData._Instance.version = System.Convert.ToSingle(tmpStr[8].Trim());
+			ServerConfigData._Instance.version = System.Convert.ToSingle(tmpStr[8].Trim(), System.Globalization.CultureInfo.InvariantCulture);
 			if(tmpStr[9].Trim().Equals("1"))
 			{
 				ServerConfigData._Instance.isNeedForceUpdateClient = true;
@@ -244,8 +244,8 @@ public class WebLogic : MonoBehaviour {
 				ServerConfigData._Instance.isNeedForceUpdateClient = false;
 			}
 			
-			ServerConfigData._Instance.checkPlayerNotPlayTimeNormal = System.Convert.ToSingle(tmpStr[10].Trim());
-			ServerConfigData._Instance.checkPlayerNotPlayTimeGold = System.Convert.ToSingle(tmpStr[11].Trim());
+			ServerConfigData._Instance.checkPlayerNotPlayTimeNormal = System.Convert.ToSingle(tmpStr[10].Trim(), System.Globalization.CultureInfo.InvariantCulture);
+			ServerConfigData._Instance.checkPlayerNotPlayTimeGold = System.Convert.ToSingle(tmpStr[11].Trim(), System.Globalization.CultureInfo.InvariantCulture);
 			
 			ServerConfigData._Instance.roomsNum = tmpStr[12].Trim();
 			
@@ -279,9 +279,17 @@ public class WebLogic : MonoBehaviour {
 	/// </summary>
 	//////////////////////////////////////////////////////////////////////////
 	
+	//密码放在POST的表单里发送, 不放在网址里
+	WWWForm pwdForm(string playerLoginPwd)
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("playerLoginPwd", playerLoginPwd);
+		return form;
+	}
+	
 	public void startLogin(string playerLoginName,string playerLoginPwd)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/Login.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/Login.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWLogin(www));
 	}
 	
@@ -350,7 +358,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startGetMySelfInfo(string playerLoginName,string playerLoginPwd)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/Login.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/Login.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWGetMySelfInfo(www));
 	}
 	
@@ -403,7 +411,7 @@ public class WebLogic : MonoBehaviour {
 
     public void startReg(string playerLoginName, string playerLoginPwd, string playerName)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/reg.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&playerName="+WWW.EscapeURL(playerName));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/reg.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerName="+WWW.EscapeURL(playerName), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWReg(www));
 	}
 	
@@ -487,7 +495,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startModifyName(string playerLoginName,string playerLoginPwd,string playerNewName)
 	{
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/modifyName.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&playerNewName="+WWW.EscapeURL(playerNewName));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/modifyName.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerNewName="+WWW.EscapeURL(playerNewName), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWModifyName(www));
 	}
 	
@@ -498,6 +506,7 @@ public class WebLogic : MonoBehaviour {
 		if (www.error != null)
 		{
 			DialogControl.dialogST = 13;
+			maskUIControl.showMask("昵称修改失败",false,3.0f);
 		}
 		else
 		{
@@ -523,7 +532,9 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startModifyPwd(string playerLoginName,string playerLoginPwd,string playerNewPwd)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/modifyPwd.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&playerNewPwd="+WWW.EscapeURL(playerNewPwd));
+		WWWForm form = pwdForm(playerLoginPwd);
+		form.AddField("playerNewPwd", playerNewPwd);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/modifyPwd.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName), form);
 		StartCoroutine(WaitForWWWModifyPwd(www));
 	}
 	
@@ -534,6 +545,7 @@ public class WebLogic : MonoBehaviour {
 		{
             print("err = " + www.error.ToString());
 			DialogControl.dialogST = 14;
+			dialogControl.showModifyPwdErrDialog();
 		}
 		else
 		{
@@ -559,7 +571,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startAddKillPoints(string playerLoginName,string playerLoginPwd,int killpoints)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/addKillPoints.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&killPoints="+killpoints);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/addKillPoints.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&killPoints="+killpoints, pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWAddKillPoints(www));
 	}
 	
@@ -583,7 +595,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startAddDeadPoints(string playerLoginName,string playerLoginPwd,int deadPoints)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/addDeadPoints.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&deadPoints="+deadPoints);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/addDeadPoints.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&deadPoints="+deadPoints, pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWAddDeadPoints(www));
 	}
 	
@@ -607,7 +619,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startOnPassMonsterWave(string playerLoginName,string playerLoginPwd,int wave)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/passMonsterWave.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&wave="+wave);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/passMonsterWave.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&wave="+wave, pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWOnPassMonsterWave(www));
 		
 	}
@@ -658,7 +670,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startGetSelfItemInfo(string playerLoginName,string playerLoginPwd)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/getPlayerItemList.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/getPlayerItemList.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWGetSelfItemInfo(www));
 
 	}
@@ -742,7 +754,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startBuyItemWithYXB(string playerLoginName,string playerLoginPwd,int itemID)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/YXBBuyItem.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&itemID="+itemID);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/YXBBuyItem.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&itemID="+itemID, pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWBuyItemWithYXB(www));
 	}
 	
@@ -796,7 +808,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startBuyItemWithKOB(string playerLoginName,string playerLoginPwd,int itemID)
 	{
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/KOBBuyItem.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&itemID="+itemID);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/KOBBuyItem.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&itemID="+itemID, pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWBuyItemWithKOB(www));
 	}
 	
@@ -850,7 +862,7 @@ public class WebLogic : MonoBehaviour {
 	
 	public void startKOBExchangeYXB(string playerLoginName,string playerLoginPwd,int KOB)
 	{
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/KOBExchangeYXB.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&playerLoginPwd="+WWW.EscapeURL(playerLoginPwd)+"&KOB="+KOB);
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL+"/KOBExchangeYXB.aspx?playerLoginName="+WWW.EscapeURL(playerLoginName)+"&KOB="+KOB, pwdForm(playerLoginPwd));
 		StartCoroutine(WaitForWWWKOBExchangeYXB(www));
 	}
 	
@@ -895,7 +907,7 @@ public class WebLogic : MonoBehaviour {
     /// <param name="itemID"></param>
 	public void start_BuyCar(string playerLoginName, string playerLoginPwd, string itemID)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/YXBBuyCar.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd) + "&itemID=" + WWW.EscapeURL(itemID));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/YXBBuyCar.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&itemID=" + WWW.EscapeURL(itemID), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitFor_BuyCar(www));
 	}
 	
@@ -924,7 +936,7 @@ public class WebLogic : MonoBehaviour {
 	public void start_BuyMap(string playerLoginName, string playerLoginPwd, string itemID)
     {
          
-        WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/YXBBuyMap.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd) + "&itemID=" + WWW.EscapeURL(itemID));
+        WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/YXBBuyMap.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&itemID=" + WWW.EscapeURL(itemID), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitFor_BuyMap(www));
 	}
 	
@@ -953,7 +965,7 @@ public class WebLogic : MonoBehaviour {
 	public void start_ModifyCar(string playerLoginName, string playerLoginPwd, string itemID, string gaizhuangID, string size)
     {
 
-        WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/YXBGaiZhuang.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd) + "&itemID=" + WWW.EscapeURL(itemID) + "&gaizhuangID=" + WWW.EscapeURL(gaizhuangID) + "&size=" + WWW.EscapeURL(size));
+        WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/YXBGaiZhuang.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&itemID=" + WWW.EscapeURL(itemID) + "&gaizhuangID=" + WWW.EscapeURL(gaizhuangID) + "&size=" + WWW.EscapeURL(size), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitFor_ModifyCar(www));
 	}
 	
@@ -980,7 +992,7 @@ public class WebLogic : MonoBehaviour {
     /// <param name="playerLoginPwd"></param>
 	public void start_GetMyCarsInfo(string playerLoginName, string playerLoginPwd)
     {
-		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/GetMyCarsInfo.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName) + "&playerLoginPwd=" + WWW.EscapeURL(playerLoginPwd));
+		WWW www = new WWW(ServerConfigData._Instance.webServerURL + "/GetMyCarsInfo.aspx?playerLoginName=" + WWW.EscapeURL(playerLoginName), pwdForm(playerLoginPwd));
 		StartCoroutine(WaitFor_GetMyCarsInfo(www));
 	}
 	

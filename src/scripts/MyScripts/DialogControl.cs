@@ -115,6 +115,8 @@ public class DialogControl : MonoBehaviour {
 	}
 	
 	public void showModifyNameOKDialog(string playerName){
+			dialogST = DIALOG_ST_OK_MODIFY_NAME;
+			lab_content.text = "昵称修改成功: " + playerName;
 			panel_Dialog.SetActive(true);
 	}
 	
@@ -226,7 +228,7 @@ public class DialogControl : MonoBehaviour {
 		panel_Dialog.SetActive(true);
 	}
 	public void showNewVersionNeedForceUpdate(){
-		lab_content.text = "购买u6210功";
+		lab_content.text = "发现新版本，请点击确定下载更新";
 		panel_Dialog.SetActive(true);
 	}
 	#endregion

@@ -62,7 +62,7 @@ public class Billboard : MonoBehaviour
         }
         else
         {
-            WEB_IP = www.text;
+            WEB_IP = www.text.Trim();
 
             NOTICE_URL = "http://" + WEB_IP + "/notice_mm.txt";
             BILLBOARD_URL = "http://" + WEB_IP + "/Billboard.aspx";
@@ -162,7 +162,7 @@ public class Billboard : MonoBehaviour
         {
             Debug.Log("request billboard ok : " + www.text);
 
-            if (www.text.Contains("error"))
+            if (www.text.StartsWith("error"))
             {
                 isBillboardErr = true;
                 yield break;

@@ -147,6 +147,7 @@ public class DownLoadAndCheckObb : MonoBehaviour
             if (nowDownloadUrlIndex < obbDownloadURLs.Length - 1)
             {
                 nowDownloadUrlIndex++;
+                errStr = string.Empty;
                 StartCoroutine(downloadObbFile());
             }
             else
@@ -192,6 +193,7 @@ public class DownLoadAndCheckObb : MonoBehaviour
             if (checkURLSIndex < checkURLS.Length - 1)
             {
                 checkURLSIndex++;
+                errStr = string.Empty;
                 StartCoroutine(checkURLProcess());
             }
             else

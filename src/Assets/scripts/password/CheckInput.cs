@@ -25,7 +25,7 @@ public class CheckInput : MonoBehaviour
     void Start()
     {
 		TextAsset asset = (Resources.Load("forbidenKey", typeof(TextAsset))) as TextAsset;
-		forbidenKeys = asset.text.Split('\r');
+		forbidenKeys = asset.text.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 
 		//获取ALL_game_sound对象下的脚本组件
 		totalAll = this.gameObject.GetComponent<totalALL_net>();
@@ -56,7 +56,7 @@ public class CheckInput : MonoBehaviour
             if (msg.Contains(forbidenKeys[i].Trim()))
             {
                 print("find forbiden Word");
-                return msg.Replace(forbidenKeys[i].Trim(), "*");
+                msg = msg.Replace(forbidenKeys[i].Trim(), "*");
             }
         }
         return msg;

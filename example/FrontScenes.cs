@@ -70,7 +70,6 @@ public static class FrontScenes
 			"ui_root/Panel_quit ! Panel_quit", "ui_root/Panel_praise ! Panel_praise", "ui_root/Panel_give_money ! Panel_give_money",
 			"ui_root/Panel_ranking_list ! ranking_list", "Panel_ranking_list/label_my_rank UILabel update_Uilabel",
 			"ui_root/Panel_achieve_list ! achieve_list",
-			"Panel_achieve_list.reached_or_unreached = *31", "Panel_achieve_list.sign_YES_reached = *31", "Panel_achieve_list.sign_NO_unreached = *31",
 			"ui_root/Panel_achieve_small_introduce ! achieve_small_introduce",	// shown by an item's button, above the list
 			"Panel_achieve_small_introduce.thing_for_introduce = *31", "Panel_achieve_small_introduce.other_thing_for_show = Panel_achieve_small_introduce",
 			"ui_root/Panel_setup ! Panel_setup", "Panel_setup/btn_soundVolume_01", "Panel_setup/btn_soundVolume_02", "Panel_setup/btn_soundVolume_03",
@@ -82,7 +81,6 @@ public static class FrontScenes
 			"ui_root/Panel_Car_modify ! Car_modify",
 			// race panels
 			"ui_root/Panel_gameBtn ! Car_btn_contrl_net", "ui_root/Panel_gameStart ! startMatch",
-			"Panel_gameStart/startnb3", "Panel_gameStart/startnb2", "Panel_gameStart/startnb1", "Panel_gameStart/start",	// 3-2-1-GO, one picture each
 			"ui_root/Panel_result ! Panel_result update_label_of_result", "ui_root/Panel_show_matching !",	// shown by the result's replay, beside it
 			"ui_root/Panel_show_result ! contrl_show_result result_contrl",
 			"Panel_show_result.basic_things_as_parent_active = *1",

@@ -92,11 +92,14 @@ public static class SceneKit
 		return Engine.FindAny(name);
 	}
 
-	// The object holding a live component of a game script type.
+	// Objects made as new children for a field: each is that field's own, never another field's live component.
+	static readonly HashSet<GameObject> fieldObjects = new HashSet<GameObject>();
+
+	// The object holding a live component of a game script type (one the scene code built).
 	static GameObject Live(Type t)
 	{
 		if (t == null || t.Assembly != game) return null;
-		foreach (GameObject go in Engine.AllObjects()) if (go.GetComponent(t) != null) return go;
+		foreach (GameObject go in Engine.AllObjects()) if (go.GetComponent(t) != null && !fieldObjects.Contains(go)) return go;
 		return null;
 	}
 
@@ -177,7 +180,7 @@ public static class SceneKit
 		if (!Alias.TryGetValue(owner.Name + "." + field, out alias) && !Alias.TryGetValue(field, out alias)) alias = name;
 		GameObject found = slot ? null : Named(alias, go);
 		if (found == null && !slot) found = Live(t != typeof(GameObject) && t != typeof(Transform) ? t : need.Count > 0 ? need[0] : null);
-		if (found == null) { found = Obj(name, go); work.Enqueue(found); }
+		if (found == null) { found = Obj(name, go); fieldObjects.Add(found); work.Enqueue(found); }
 		foreach (Type n in need) Get(found, n);
 		if (t == typeof(GameObject)) return found;
 		if (t == typeof(Transform)) return found.transform;

@@ -964,6 +964,7 @@ public class finish_trigger : MonoBehaviour
 			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName") + "_car_god" ,1);
 			
 			totalALL_net.your_money += 500;
+			PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName") + "_your_money" , totalALL_net.your_money);
 		}
 		
 	}

@@ -137,6 +137,17 @@ namespace UnityEngine
 			return Engine.StartCoroutine(this, routine);
 		}
 
+		// Unity 4's string form: the method by its name; only a coroutine started so can be stopped by name.
+		public Coroutine StartCoroutine(string methodName)
+		{
+			return Engine.StartCoroutine(this, methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Engine.StopCoroutine(this, methodName);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);

@@ -461,6 +461,19 @@ namespace StandIn
 			return co;
 		}
 
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, string name)
+		{
+			Coroutine co = StartCoroutine(owner, (IEnumerator)Find(owner.GetType(), name).Invoke(owner, null));
+			if (co != null) co.name = name;
+			return co;
+		}
+
+		internal static void StopCoroutine(MonoBehaviour owner, string name)
+		{
+			foreach (Coroutine co in coroutines)
+				if (co.owner == owner && co.name == name) co.done = true;
+		}
+
 		static void Advance(Coroutine co)
 		{
 			try

@@ -73,6 +73,7 @@ namespace UnityEngine
 		internal double resumeAt;
 		internal bool done;
 		internal int lastStep;
+		internal string name;     // started by method name: StopCoroutine(name) stops it
 	}
 
 	// Waits that many seconds of game time.

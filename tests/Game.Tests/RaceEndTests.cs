@@ -199,7 +199,11 @@ public class RaceEndTests
 	public void HudAndDecorationRunByThemselvesWithoutErrors()
 	{
 		Race(true);
-		foreach (string n in new[] { "special_sprites", "auto_loop_show", "blinking_arrows", "AI_speed_labels" }) Engine.FindAny(n).SetActive(true);
+		Engine.FindAny("special_sprites").SetActive(true);
+		GameRun.Do("wait 3");
+		System.Collections.Generic.List<string> sprites = GameRun.Lines.FindAll(l => l.StartsWith("on: show_sprite_"));
+		for (int i = 0; i < 13; i++) Assert.Equal("on: show_sprite_" + (i + 1).ToString("00"), sprites[i]);   // one round in order, no overlap
+		foreach (string n in new[] { "auto_loop_show", "blinking_arrows", "AI_speed_labels" }) Engine.FindAny(n).SetActive(true);
 		GameRun.Do("click Panel_gameBtn btn_forward_onPress", "wait 3");
 		Assert.False(GameRun.SawStart("error:"), GameRun.Dump());
 		Assert.True(GameRun.SawStart("label game_time_label: 00.03") && GameRun.SawStart("on: show_speed_position_02_"));

@@ -9,9 +9,9 @@ public class achieve_list : MonoBehaviour {
 	
 		public GameObject Panel_achieve_small_introduce;
 	
-		public bool[] reached_or_unreached = new bool[30];
-		public GameObject[] sign_YES_reached = new GameObject[30];
-		public GameObject[] sign_NO_unreached = new GameObject[30];
+		public bool[] reached_or_unreached = new bool[31];
+		public GameObject[] sign_YES_reached = new GameObject[31];
+		public GameObject[] sign_NO_unreached = new GameObject[31];
 	
 	
 	

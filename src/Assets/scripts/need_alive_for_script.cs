@@ -22,6 +22,9 @@ public class need_alive_for_script : MonoBehaviour {
 	}
 	void decide_car_from_tag(){
 		playerCar=GameObject.FindWithTag("PlayerCar");
+		for(int i=1;i<=5;i++){
+			AiCar[i-1]=GameObject.FindWithTag("AI_car"+i);
+		}
 	}
 	void FixedUpdate(){
 		if(is_oil_trigger_ed[0]&&can_addForce[0]){

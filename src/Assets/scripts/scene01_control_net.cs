@@ -233,6 +233,8 @@ public class scene01_control_net : MonoBehaviour
 	#region Reset_parameter
 	public void Reset_all_things_for_Restart()
 	{
+		StopCoroutine("set_AIRespawnController_active");	//上一局开赛时的延时设置, 不能落到重新开始的这一局
+		StopCoroutine("set_AIDriverMotor_torque");
 		sliver_count=0;
 		total_sliver.SetActiveRecursively(true);
 
@@ -472,8 +474,8 @@ public class scene01_control_net : MonoBehaviour
 			AI_car[i].GetComponent<Rigidbody>().constraints=RigidbodyConstraints.None;
 			AI_car[i].GetComponent<AIDriverMotor>().enabled=true;
 		}
-		StartCoroutine(set_AIRespawnController_active());
-		StartCoroutine(set_AIDriverMotor_torque());
+		StartCoroutine("set_AIRespawnController_active");
+		StartCoroutine("set_AIDriverMotor_torque");
 	}
 
 	public void freeze_All_cars()

@@ -36,7 +36,7 @@ public class get_base_time_New : MonoBehaviour
     private void auto_toggle_animation(bool is_show_first_Picture)
     { 
 
-        if(is_show_first_Picture == false)
+        if(is_show_first_Picture == true)
         {
             left_01.SetActive(true);
             right_01.SetActive(true);

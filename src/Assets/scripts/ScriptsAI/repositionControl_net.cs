@@ -30,6 +30,7 @@ public class reposition_Control_net : MonoBehaviour
         if (is_Direction_opposite && Time.time - start_opposite_Temp_time > opposite_time)
         {
             test_box_collider_trigger_net.is_resetCarPosition = true;//要求试图切回正常方向，所以重新定位小车
+            start_opposite_Temp_time = Time.time;
         }
 
         if (test_box_collider_trigger_net.is_resetCarPosition && !is_in_BoxCollider)

@@ -33,7 +33,7 @@ public class Car_btn_contrl_net : MonoBehaviour {
     public GameObject[] show_speed_position_03 = new GameObject[10];
 
 
-    private contrl_show_result contrl_Show_result;
+    public contrl_show_result contrl_Show_result;
 
     public bool can_show_back_count_num;
 

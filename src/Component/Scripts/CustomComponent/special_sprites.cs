@@ -22,7 +22,7 @@ public class special_sprites : MonoBehaviour {
 	
 			if(MyTime > last_timepoint + time_interval_for_update_show){
 			
-					last_timepoint = MyTime;
+					last_timepoint = MyTime + 14 * time_interval_for_sprite;	//一轮14步, 播完这一轮再开始下一轮
 					StartCoroutine(start_spceial_sprites());
 			}
 	

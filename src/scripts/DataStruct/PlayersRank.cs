@@ -54,10 +54,11 @@ namespace CS2WebServer.DataStruct
         public static void saveRankData(string filePath)
         {
             //序列化保存
-            FileStream ostream = new FileStream(filePath + "/playersRank.dat", FileMode.Create);
-            XmlSerializer oserializer = new XmlSerializer(typeof(List<OnePlayerRank>));
-            oserializer.Serialize(ostream, playerRankList);
-            ostream.Close();
+            using (FileStream ostream = new FileStream(filePath + "/playersRank.dat", FileMode.Create))
+            {
+                XmlSerializer oserializer = new XmlSerializer(typeof(List<OnePlayerRank>));
+                oserializer.Serialize(ostream, playerRankList);
+            }
 
             //txt写文件
             string content = string.Empty;
@@ -93,19 +94,20 @@ namespace CS2WebServer.DataStruct
                 return;
             }
 
-            FileStream istream = new FileStream(filePath + "/playersRank.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
-            XmlReaderSettings isettings = new XmlReaderSettings();
-            isettings.XmlResolver = null;
-            XmlSerializer iserializer = new XmlSerializer(typeof(List<OnePlayerRank>));
-            try
+            using (FileStream istream = new FileStream(filePath + "/playersRank.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
             {
-                XmlReader ireader = XmlReader.Create(istream, isettings);
-                playerRankList = iserializer.Deserialize(ireader) as List<OnePlayerRank>;
+                XmlReaderSettings isettings = new XmlReaderSettings();
+                isettings.XmlResolver = null;
+                XmlSerializer iserializer = new XmlSerializer(typeof(List<OnePlayerRank>));
+                try
+                {
+                    XmlReader ireader = XmlReader.Create(istream, isettings);
+                    playerRankList = iserializer.Deserialize(ireader) as List<OnePlayerRank>;
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
-            catch (InvalidOperationException)
-            {
-            }
-            istream.Close();
         }
 
     }

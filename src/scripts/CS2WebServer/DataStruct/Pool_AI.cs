@@ -15,12 +15,13 @@ namespace CS2WebServer.DataStruct
 
         public static void saveAIData (string filePath)
         {
-            FileStream fs = new FileStream(filePath + "/AIData.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/AIData.dat", FileMode.OpenOrCreate))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, aiDataDict);
-            fs.Close();
+                bf.Serialize(fs, aiDataDict);
+            }
 
             string str = string.Empty;
             foreach (int id in aiDataDict.Keys)
@@ -40,24 +41,26 @@ namespace CS2WebServer.DataStruct
             }
 
 
-            FileStream fs = new FileStream(filePath + "/AIData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            using (FileStream fs = new FileStream(filePath + "/AIData.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
 
-            aiDataDict = bf.Deserialize(fs) as Dictionary<int, AIData>;
-            fs.Close();
+                aiDataDict = bf.Deserialize(fs) as Dictionary<int, AIData>;
+            }
         }
 
 
         public static void saveAIGolbeData(string filePath)
         {
-            FileStream fs = new FileStream(filePath + "/AIGolbeData.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/AIGolbeData.dat", FileMode.OpenOrCreate))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, aiGolbeData);
-            fs.Close();
+                bf.Serialize(fs, aiGolbeData);
+            }
 
             string str = string.Empty;
             str = aiGolbeData.AITotalMaxNum + "|" + aiGolbeData.AINowUsedNum;
@@ -71,13 +74,14 @@ namespace CS2WebServer.DataStruct
             {
                 return;
             }
-            FileStream fs = new FileStream(filePath + "/AIGolbeData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            using (FileStream fs = new FileStream(filePath + "/AIGolbeData.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
 
-            aiGolbeData = bf.Deserialize(fs) as AIGolbeData;
-            fs.Close();
+                aiGolbeData = bf.Deserialize(fs) as AIGolbeData;
+            }
         }
 
 

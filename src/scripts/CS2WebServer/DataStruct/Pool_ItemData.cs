@@ -44,12 +44,13 @@ namespace CS2WebServer.DataStruct
 
         public static void saveItemData (string filePath)
         {
-            FileStream fs = new FileStream(filePath + "/ItemData.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/ItemData.dat", FileMode.OpenOrCreate))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, itemDataDict);
-            fs.Close();
+                bf.Serialize(fs, itemDataDict);
+            }
 
             string str = string.Empty;
             foreach (int itemID in itemDataDict.Keys)
@@ -67,11 +68,12 @@ namespace CS2WebServer.DataStruct
             {
                 return;
             }
-            FileStream fs = new FileStream(filePath + "/ItemData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
-            BinaryFormatter bf = new BinaryFormatter();
+            using (FileStream fs = new FileStream(filePath + "/ItemData.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            itemDataDict = bf.Deserialize(fs) as Dictionary<int, ItemData>;
-            fs.Close();
+                itemDataDict = bf.Deserialize(fs) as Dictionary<int, ItemData>;
+            }
         }
 
 
@@ -93,32 +95,33 @@ namespace CS2WebServer.DataStruct
             {
                 Directory.CreateDirectory(filePath + "/" + playerID);
             }
-            FileStream fs = new FileStream(filePath + "/" + playerID + "/ItemDataInGame.dat", FileMode.OpenOrCreate);
-
-            BinaryFormatter bf = new BinaryFormatter();
-
-            if (itemDataInGameList.Count > 0)
+            using (FileStream fs = new FileStream(filePath + "/" + playerID + "/ItemDataInGame.dat", FileMode.OpenOrCreate))
             {
-                bf.Serialize(fs, itemDataInGameList);
-                if (itemDataInGameDict.ContainsKey(playerID))
+
+                BinaryFormatter bf = new BinaryFormatter();
+
+                if (itemDataInGameList.Count > 0)
                 {
-                    itemDataInGameDict[playerID] = itemDataInGameList;
-                }
-                else
+                    bf.Serialize(fs, itemDataInGameList);
+                    if (itemDataInGameDict.ContainsKey(playerID))
+                    {
+                        itemDataInGameDict[playerID] = itemDataInGameList;
+                    }
+                    else
+                    {
+                        itemDataInGameDict.Add(playerID,itemDataInGameList);
+                    }
+                }else
                 {
-                    itemDataInGameDict.Add(playerID,itemDataInGameList);
+                    if (itemDataInGameDict.ContainsKey(playerID))
+                    {
+                        itemDataInGameDict.Remove(playerID);
+                    }
+                    //如果道具列表没有数据则将文件删除
+                    fs.Close();
+                    File.Delete(filePath + "/" + playerID + "/ItemDataInGame.dat");
                 }
-            }else
-            {
-                if (itemDataInGameDict.ContainsKey(playerID))
-                {
-                    itemDataInGameDict.Remove(playerID);
-                }
-                //如果道具列表没有数据则将文件删除
-                fs.Close();
-                File.Delete(filePath + "/" + playerID + "/ItemDataInGame.dat");
             }
-            fs.Close();
         }
 
         public static void readItemDataInGame (string filePath ,string playerID)
@@ -131,22 +134,23 @@ namespace CS2WebServer.DataStruct
             {
                 return;
             }
-            FileStream fs = new FileStream(filePath + "/" + playerID + "/ItemDataInGame.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
-
-            BinaryFormatter bf = new BinaryFormatter();
-
-            List<ItemDataInGame> itemDataInGameList = new List<ItemDataInGame>();
-            itemDataInGameList = bf.Deserialize(fs) as List<ItemDataInGame>;
-            fs.Close();
-            if (itemDataInGameList.Count > 0)
+            using (FileStream fs = new FileStream(filePath + "/" + playerID + "/ItemDataInGame.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
             {
-                if (itemDataInGameDict.ContainsKey(itemDataInGameList[0].playerID))
+
+                BinaryFormatter bf = new BinaryFormatter();
+
+                List<ItemDataInGame> itemDataInGameList = new List<ItemDataInGame>();
+                itemDataInGameList = bf.Deserialize(fs) as List<ItemDataInGame>;
+                if (itemDataInGameList.Count > 0)
                 {
-                    itemDataInGameDict[itemDataInGameList[0].playerID] = itemDataInGameList;
-                }
-                else
-                {
-                    itemDataInGameDict.Add(itemDataInGameList[0].playerID, itemDataInGameList);
+                    if (itemDataInGameDict.ContainsKey(itemDataInGameList[0].playerID))
+                    {
+                        itemDataInGameDict[itemDataInGameList[0].playerID] = itemDataInGameList;
+                    }
+                    else
+                    {
+                        itemDataInGameDict.Add(itemDataInGameList[0].playerID, itemDataInGameList);
+                    }
                 }
             }
         }

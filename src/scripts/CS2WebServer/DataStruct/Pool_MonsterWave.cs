@@ -13,12 +13,13 @@ namespace CS2WebServer.DataStruct
 
         public static void saveMonsterWaveData (string filePath)
         {
-            FileStream fs = new FileStream(filePath + "/MonsterWaveData.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/MonsterWaveData.dat", FileMode.OpenOrCreate))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, monsterWaveDataList);
-            fs.Close();
+                bf.Serialize(fs, monsterWaveDataList);
+            }
 
             string str = string.Empty;
             for (int i = 0; i < monsterWaveDataList.Count; i++)
@@ -36,13 +37,14 @@ namespace CS2WebServer.DataStruct
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "/MonsterWaveData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            using (FileStream fs = new FileStream(filePath + "/MonsterWaveData.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
 
-            monsterWaveDataList = bf.Deserialize(fs) as List<MonsterOneWaveData>;
-            fs.Close();
+                monsterWaveDataList = bf.Deserialize(fs) as List<MonsterOneWaveData>;
+            }
         }
 
 

@@ -17,27 +17,26 @@ namespace CS2WebServer.DataStruct
         public static void saveAllLobbyList(string filePath)
         {
 
-            FileStream fs = new FileStream(filePath + "/lobby1RoomList.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/lobby1RoomList.dat", FileMode.OpenOrCreate))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(fs, lobby1RoomList);
+            }
 
-            bf.Serialize(fs, lobby1RoomList);
-            fs.Close();
+            using (FileStream fs = new FileStream(filePath + "/lobby2RoomList.dat", FileMode.OpenOrCreate))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            fs = new FileStream(filePath + "/lobby2RoomList.dat", FileMode.OpenOrCreate);
+                bf.Serialize(fs, lobby2RoomList);
+            }
 
-             bf = new BinaryFormatter();
+            using (FileStream fs = new FileStream(filePath + "/lobby3RoomList.dat", FileMode.OpenOrCreate))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, lobby2RoomList);
-            fs.Close();
-
-            fs = new FileStream(filePath + "/lobby3RoomList.dat", FileMode.OpenOrCreate);
-
-             bf = new BinaryFormatter();
-
-            bf.Serialize(fs, lobby3RoomList);
-
-            fs.Close();
+                bf.Serialize(fs, lobby3RoomList);
+            }
 
             saveLobbyListToTxt(filePath);
 
@@ -51,33 +50,33 @@ namespace CS2WebServer.DataStruct
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "/lobby1RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
-
-            BinaryFormatter bf = new BinaryFormatter();
-            lobby1RoomList = bf.Deserialize(fs) as List<RoomVirData>;
-            fs.Close();
+            using (FileStream fs = new FileStream(filePath + "/lobby1RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                lobby1RoomList = bf.Deserialize(fs) as List<RoomVirData>;
+            }
 
             if (!File.Exists(filePath + "/lobby2RoomList.dat"))
             {
                 return;
             }
 
-            fs = new FileStream(filePath + "/lobby2RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
-
-            bf = new BinaryFormatter();
-            lobby2RoomList = bf.Deserialize(fs) as List<RoomVirData>;
-            fs.Close();
+            using (FileStream fs = new FileStream(filePath + "/lobby2RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                lobby2RoomList = bf.Deserialize(fs) as List<RoomVirData>;
+            }
 
             if (!File.Exists(filePath + "/lobby3RoomList.dat"))
             {
                 return;
             }
 
-            fs = new FileStream(filePath + "/lobby3RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
-
-            bf = new BinaryFormatter();
-            lobby3RoomList = bf.Deserialize(fs) as List<RoomVirData>;
-            fs.Close();
+            using (FileStream fs = new FileStream(filePath + "/lobby3RoomList.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                lobby3RoomList = bf.Deserialize(fs) as List<RoomVirData>;
+            }
         }
 
         public static void saveLobbyListToTxt (string filePath)

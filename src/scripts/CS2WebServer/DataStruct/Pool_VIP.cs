@@ -14,12 +14,13 @@ namespace CS2WebServer.DataStruct
 
         public static void saveVIPData(string filePath)
         {
-            FileStream fs = new FileStream(filePath + "/VIPData.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/VIPData.dat", FileMode.OpenOrCreate))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, vipList);
-            fs.Close();
+                bf.Serialize(fs, vipList);
+            }
 
             string str = string.Empty;
             for (int i = 0; i < vipList.Count; i++)
@@ -37,13 +38,14 @@ namespace CS2WebServer.DataStruct
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "/VIPData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            using (FileStream fs = new FileStream(filePath + "/VIPData.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
 
-            vipList = bf.Deserialize(fs) as List<VIPData>;
-            fs.Close();
+                vipList = bf.Deserialize(fs) as List<VIPData>;
+            }
         }
 
     }

@@ -13,12 +13,13 @@ namespace CS2WebServer.DataStruct
 
         public static void saveWeaponData(string filePath)
         {
-            FileStream fs = new FileStream(filePath + "/WeaponData.dat", FileMode.OpenOrCreate);
+            using (FileStream fs = new FileStream(filePath + "/WeaponData.dat", FileMode.OpenOrCreate))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
-            bf.Serialize(fs, weaponDataDict);
-            fs.Close();
+                bf.Serialize(fs, weaponDataDict);
+            }
 
             string str = string.Empty;
             foreach (int id in weaponDataDict.Keys)
@@ -37,13 +38,14 @@ namespace CS2WebServer.DataStruct
                 return;
             }
 
-            FileStream fs = new FileStream(filePath + "/WeaponData.dat", FileMode.Open, FileAccess.Read, FileShare.Read);
+            using (FileStream fs = new FileStream(filePath + "/WeaponData.dat", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
 
-            BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter();
 
 
-            weaponDataDict = bf.Deserialize(fs) as Dictionary<int, WeaponData>;
-            fs.Close();
+                weaponDataDict = bf.Deserialize(fs) as Dictionary<int, WeaponData>;
+            }
         }
     }
 }

@@ -65,10 +65,11 @@ namespace CS2WebServer.DataStruct
 
         public static void saveServerConfigData(string filePath)
         {
-            System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "/ServerConfig.dat", System.IO.FileMode.Create);
-            System.Xml.Serialization.XmlSerializer serverConfigSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ServerConfigData));
-            serverConfigSerializer.Serialize(serverConfigFile, _Instance);
-            serverConfigFile.Close();
+            using (System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "/ServerConfig.dat", System.IO.FileMode.Create))
+            {
+                System.Xml.Serialization.XmlSerializer serverConfigSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ServerConfigData));
+                serverConfigSerializer.Serialize(serverConfigFile, _Instance);
+            }
         }
 
         public static void readServerConfigData(string filePath)
@@ -77,10 +78,11 @@ namespace CS2WebServer.DataStruct
             {
                 return;
             }
-            System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "/ServerConfig.dat", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-            System.Xml.Serialization.XmlSerializer serverConfigSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ServerConfigData));
-            _Instance = serverConfigSerializer.Deserialize(serverConfigFile) as ServerConfigData;
-            serverConfigFile.Close();
+            using (System.IO.FileStream serverConfigFile = new System.IO.FileStream(filePath + "/ServerConfig.dat", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+            {
+                System.Xml.Serialization.XmlSerializer serverConfigSerializer = new System.Xml.Serialization.XmlSerializer(typeof(ServerConfigData));
+                _Instance = serverConfigSerializer.Deserialize(serverConfigFile) as ServerConfigData;
+            }
         }
     }
 

@@ -102,7 +102,7 @@ public class WebLogic : MonoBehaviour {
 		tryDownloadIPCount=0;
 		lastCheckDownloadIPTime = Time.time - 10.0f;
 		
-		DialogControl.dialogST = 0;
+		DialogControl.dialogST = DialogControl.DIALOG_ST_NONE;
 		isDismissMask=false;
 		isReadGSConfigSuccess = false;
 		
@@ -120,7 +120,7 @@ public class WebLogic : MonoBehaviour {
 			
 			if(tryDownloadIPCount>=baseWebServerForIP.Length)
 			{
-				DialogControl.dialogST = 1;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BASEIP;
 				dialogControl.showReadBaseIPErrDialog();
 				
 				maskUIControl.dismissMask();
@@ -151,7 +151,7 @@ public class WebLogic : MonoBehaviour {
 			return;
 		}
 		
-		DialogControl.dialogST = 0;
+		DialogControl.dialogST = DialogControl.DIALOG_ST_NONE;
 		maskUIControl.dismissMask();
 		isReadNoticeSuccess=false;
 		isReadGSConfigSuccess = false;
@@ -189,7 +189,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 3;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_NOTICE;
 			dialogControl.showReadServerConfigErrDialog();
             isReadNoticeSuccess = false;
 			
@@ -208,7 +208,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 2;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_SCONFIG;
 			dialogControl.showReadServerConfigErrDialog();
 			
 			isReadGSConfigSuccess = false;
@@ -264,9 +264,9 @@ public class WebLogic : MonoBehaviour {
 					GameConst.LIST_CHILD_SERVER_PORT.Add(System.Convert.ToInt32(tmpAry[1]));
 				}
 			}
-            if (ServerConfigData._Instance.version != 3.3f && ServerConfigData._Instance.isNeedForceUpdateClient)
+            if (ServerConfigData._Instance.version != GameConst.GAME_NOW_VERSION && ServerConfigData._Instance.isNeedForceUpdateClient)
             {
-                DialogControl.dialogST = 110;
+                DialogControl.dialogST = DialogControl.DIALOG_VERSION_OLD;
                 dialogControl.showNewVersionNeedForceUpdate();
             }
         }
@@ -300,7 +300,7 @@ public class WebLogic : MonoBehaviour {
 		if (www.error != null)
 		{
 			maskUIControl.dismissMask();
-			DialogControl.dialogST = 10;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_LOGIN;
 			dialogControl.showLoginErrDialog();
 		}
 		else
@@ -349,7 +349,7 @@ public class WebLogic : MonoBehaviour {
 			else
 			{
 				isLoginSuccess=false;
-                DialogControl.dialogST = 10;
+                DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_LOGIN;
                 dialogControl.showLoginErrDialog();
 				maskUIControl.dismissMask();
 			}
@@ -421,7 +421,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 11;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_REG;
 			dialogControl.showQuickRegErrDialog();
 		}
 		else
@@ -438,13 +438,13 @@ public class WebLogic : MonoBehaviour {
 				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
 				PlayerPrefs.Save();
 				
-				DialogControl.dialogST = 60;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_REG;
 				dialogControl.showQuickRegOKDialog(GamePlayerInfo.myBaiscInfo.playerLoginName,GamePlayerInfo.myBaiscInfo.playerLoginPwd,GamePlayerInfo.myBaiscInfo.playerName);
 
 			}
 			else
 			{
-				DialogControl.dialogST = 11;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_REG;
 				dialogControl.showQuickRegErrDialog();
 			}
 		}
@@ -462,7 +462,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 12;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_QUICK_REG;
 			dialogControl.showQuickRegErrDialog();
 		}
 		else
@@ -482,12 +482,12 @@ public class WebLogic : MonoBehaviour {
 				PlayerPrefs.SetString("ttbcd_PlayerNickName", GamePlayerInfo.myBaiscInfo.playerName);
 				PlayerPrefs.Save();
 				
-				DialogControl.dialogST = 61;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_QUICKREG;
 				dialogControl.showQuickRegOKDialog_02___no_Name(GamePlayerInfo.myBaiscInfo.playerLoginName,GamePlayerInfo.myBaiscInfo.playerLoginPwd,GamePlayerInfo.myBaiscInfo.playerName);
 			}
 			else
 			{
-				DialogControl.dialogST = 12;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_QUICK_REG;
 				dialogControl.showQuickRegErrDialog();
 			}
 		}
@@ -505,7 +505,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 13;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_NAME;
 			maskUIControl.showMask("昵称修改失败",false,3.0f);
 		}
 		else
@@ -544,7 +544,7 @@ public class WebLogic : MonoBehaviour {
 		if (www.error != null)
 		{
             print("err = " + www.error.ToString());
-			DialogControl.dialogST = 14;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_PWD;
 			dialogControl.showModifyPwdErrDialog();
 		}
 		else
@@ -559,11 +559,11 @@ public class WebLogic : MonoBehaviour {
 				
                 dialogControl.showModifyPwdOKDialog();
 				
-				DialogControl.dialogST = 63;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_MODIFY_PWD;
 			}
 			else
 			{
-				DialogControl.dialogST = 14;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_MODIFY_PWD;
 				dialogControl.showModifyPwdErrDialog();
 			}
 		}
@@ -681,7 +681,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 16;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_GET_SELF_ITEM_INFO;
 		}
 		else
 		{
@@ -708,7 +708,7 @@ public class WebLogic : MonoBehaviour {
 			}
 			else
 			{
-				DialogControl.dialogST = 16;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_GET_SELF_ITEM_INFO;
 
 			}
 		}
@@ -727,7 +727,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 15;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_GET_OTHER_INFO;
 		}
 		else
 		{
@@ -764,7 +764,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 17;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BUY_ITEM_YXB;
 			dialogControl.showBuyItemResultDialogFailed();
 		}
 		else
@@ -795,12 +795,12 @@ public class WebLogic : MonoBehaviour {
 				
 				GamePlayerInfo.myChildGameInfo.silverMoney = YXB;
 				
-				DialogControl.dialogST = 64;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_BUY_ITEM_YXB;
 				dialogControl.showBuyItemResultDialog(newItemID);
 			}
 			else
 			{
-				DialogControl.dialogST = 17;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BUY_ITEM_YXB;
 				dialogControl.showBuyItemResultDialogFailed();
 			}
 		}
@@ -818,7 +818,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 18;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BUY_ITEM_KOB;
 			dialogControl.showBuyItemResultDialogFailed();
 		}
 		else
@@ -849,12 +849,12 @@ public class WebLogic : MonoBehaviour {
 				
 				GamePlayerInfo.myChildGameInfo.goldenMoney = KOB;
 				
-				DialogControl.dialogST = 65;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_BUY_ITEM_KOB;
 				dialogControl.showBuyItemResultDialog(newItemID);
 			}
 			else
 			{
-				DialogControl.dialogST = 18;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_BUY_ITEM_KOB;
 				dialogControl.showBuyItemResultDialogFailed();
 			}
 		}
@@ -872,7 +872,7 @@ public class WebLogic : MonoBehaviour {
 		
 		if (www.error != null)
 		{
-			DialogControl.dialogST = 19;
+			DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_KOB_EXCHANGE_YXB;
 			dialogControl.showKOBExchangeYXBResult(false);
 		}
 		else
@@ -887,12 +887,12 @@ public class WebLogic : MonoBehaviour {
 				GamePlayerInfo.myChildGameInfo.goldenMoney = KOB;
 				GamePlayerInfo.myChildGameInfo.silverMoney = YXB;
 				
-				DialogControl.dialogST = 66;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_OK_KOB_EXCHANGE_YXB;
 				dialogControl.showKOBExchangeYXBResult(true);
 			}
 			else
 			{
-				DialogControl.dialogST = 19;
+				DialogControl.dialogST = DialogControl.DIALOG_ST_ERR_KOB_EXCHANGE_YXB;
 				dialogControl.showKOBExchangeYXBResult(false);
 			}
 		}

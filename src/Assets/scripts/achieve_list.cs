@@ -36,8 +36,7 @@ public class achieve_list : MonoBehaviour {
 			return;
 		}
 		
-		string ss = obj.name;
-		int index = int.Parse( ss.Substring(13) );// Achieve_item_index_01;
+		int index = int.Parse( obj.name.Substring(13) );// Achieve_item_index_01;
 		
 		
 		Panel_achieve_small_introduce.GetComponent<achieve_small_introduce>().contrl_show_on_open(index);

@@ -804,7 +804,7 @@ public class scene01_control_net : MonoBehaviour
 		GameObject[] ai_obj;
 		if(index<=9)
 		{
-			ai_obj = GameObject.FindGameObjectsWithTag("Progress_0"+index+"_car") as GameObject[];
+			ai_obj = GameObject.FindGameObjectsWithTag("Progress_0"+index+"_car");
 		    if(ai_obj!=null)
 		    {
 		        foreach(GameObject s1 in ai_obj)
@@ -816,7 +816,7 @@ public class scene01_control_net : MonoBehaviour
 		
 		if(index>=10)
 		{
-			ai_obj = GameObject.FindGameObjectsWithTag("Progress_"+index+"_car") as GameObject[];
+			ai_obj = GameObject.FindGameObjectsWithTag("Progress_"+index+"_car");
 		    if(ai_obj!=null)
 		    {
 		        foreach(GameObject s1 in ai_obj)
@@ -830,7 +830,7 @@ public class scene01_control_net : MonoBehaviour
 	public void freeze_all___add_ai()
 	{
 		GameObject[] belong_to_add_ai;
-		belong_to_add_ai = GameObject.FindGameObjectsWithTag("belong_to_add_ai") as GameObject[];
+		belong_to_add_ai = GameObject.FindGameObjectsWithTag("belong_to_add_ai");
 	    if(belong_to_add_ai!=null)
 	    {
 	        foreach(GameObject s1 in belong_to_add_ai)
@@ -844,7 +844,7 @@ public class scene01_control_net : MonoBehaviour
 	public void unfreeze_all___add_ai()
 	{
 		GameObject[] belong_to_add_ai;
-		belong_to_add_ai = GameObject.FindGameObjectsWithTag("belong_to_add_ai") as GameObject[];
+		belong_to_add_ai = GameObject.FindGameObjectsWithTag("belong_to_add_ai");
 	    if(belong_to_add_ai!=null)
 	    {
 	        foreach(GameObject s1 in belong_to_add_ai)

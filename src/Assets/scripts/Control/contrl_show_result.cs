@@ -75,7 +75,7 @@ public class contrl_show_result : MonoBehaviour
 
 						rank_01_player_show_things[0].GetComponent<UILabel>().text = "" + player_result_info_List[i].rank;
 						rank_01_player_show_things[1].GetComponent<UILabel>().text = "" + player_result_info_List[i].player_name;
-						time_from_float		   = tool_type01.GameTime_from_float_to_string_02((float)player_result_info_List[i].player_time);
+						time_from_float		   = tool_type01.GameTime_from_float_to_string_02(player_result_info_List[i].player_time);
 
 						if(player_result_info_List[i].player_time < 0)
 						{
@@ -99,7 +99,7 @@ public class contrl_show_result : MonoBehaviour
 
 						rank_02_player_show_things[0].GetComponent<UILabel>().text = "" + player_result_info_List[i].rank;
 						rank_02_player_show_things[1].GetComponent<UILabel>().text = "" + player_result_info_List[i].player_name;
-						time_from_float		   = tool_type01.GameTime_from_float_to_string_02((float)player_result_info_List[i].player_time);
+						time_from_float		   = tool_type01.GameTime_from_float_to_string_02(player_result_info_List[i].player_time);
 
 
 						if(player_result_info_List[i].player_time < 0)
@@ -124,7 +124,7 @@ public class contrl_show_result : MonoBehaviour
 
 						rank_03_player_show_things[0].GetComponent<UILabel>().text = "" + player_result_info_List[i].rank;
 						rank_03_player_show_things[1].GetComponent<UILabel>().text = "" + player_result_info_List[i].player_name;
-						time_from_float		   = tool_type01.GameTime_from_float_to_string_02((float)player_result_info_List[i].player_time);
+						time_from_float		   = tool_type01.GameTime_from_float_to_string_02(player_result_info_List[i].player_time);
 
 						if(player_result_info_List[i].player_time < 0)
 						{
@@ -146,7 +146,7 @@ public class contrl_show_result : MonoBehaviour
 
 						rank_04_player_show_things[0].GetComponent<UILabel>().text = "" + player_result_info_List[i].rank;
 						rank_04_player_show_things[1].GetComponent<UILabel>().text = "" + player_result_info_List[i].player_name;
-						time_from_float		   = tool_type01.GameTime_from_float_to_string_02((float)player_result_info_List[i].player_time);
+						time_from_float		   = tool_type01.GameTime_from_float_to_string_02(player_result_info_List[i].player_time);
 
 						if(player_result_info_List[i].player_time < 0)
 						{
@@ -168,7 +168,7 @@ public class contrl_show_result : MonoBehaviour
 
 						rank_05_player_show_things[0].GetComponent<UILabel>().text = "" + player_result_info_List[i].rank;
 						rank_05_player_show_things[1].GetComponent<UILabel>().text = "" + player_result_info_List[i].player_name;
-						time_from_float		   = tool_type01.GameTime_from_float_to_string_02((float)player_result_info_List[i].player_time);
+						time_from_float		   = tool_type01.GameTime_from_float_to_string_02(player_result_info_List[i].player_time);
 
 						if(player_result_info_List[i].player_time < 0)
 						{
@@ -191,7 +191,7 @@ public class contrl_show_result : MonoBehaviour
 
 						rank_06_player_show_things[0].GetComponent<UILabel>().text = "" + player_result_info_List[i].rank;
 						rank_06_player_show_things[1].GetComponent<UILabel>().text = "" + player_result_info_List[i].player_name;
-						time_from_float		   = tool_type01.GameTime_from_float_to_string_02((float)player_result_info_List[i].player_time);
+						time_from_float		   = tool_type01.GameTime_from_float_to_string_02(player_result_info_List[i].player_time);
 
 						if(player_result_info_List[i].player_time < 0)
 						{

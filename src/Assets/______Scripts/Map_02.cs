@@ -178,8 +178,7 @@ public class chooseMap02 : MonoBehaviour {
 		}		
 		
 		string objName =obj.name;
-		int last_char_num = int.Parse(objName.Substring(objName.Length - 2));
-		current_showMap = last_char_num;
+		current_showMap = int.Parse(objName.Substring(objName.Length - 2));
 		
 		contrl_show_on_enter();
 		
@@ -655,8 +654,7 @@ public class chooseMap02 : MonoBehaviour {
 			return;
 		}
 		
-		string objName = obj.name;
-		int choose_doMap = int.Parse(objName.Substring(11));	
+		int choose_doMap = int.Parse(obj.name.Substring(11));	
 		
 		
 		

@@ -224,8 +224,7 @@ public class Billboard : MonoBehaviour
 
         isNoticeErr = false;
 
-        string getNoticeURL = NOTICE_URL;
-        WWW www = new WWW(getNoticeURL);
+        WWW www = new WWW(NOTICE_URL);
         yield return www;
         if (www.error != null)
         {
@@ -267,8 +266,7 @@ public class Billboard : MonoBehaviour
             totalALL_net.notice_01 = noticeStr_temp[0] + noticeStr_temp[1];
             totalALL_net.notice_03_URL = noticeStr_temp[1];
         }
-        int temp_length = noticeStr.Length;
-        Notice_Length = temp_length;
+        Notice_Length = noticeStr.Length;
     }
 
     #region API

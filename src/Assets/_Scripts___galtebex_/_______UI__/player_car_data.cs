@@ -20,7 +20,7 @@ public class player_car_data : MonoBehaviour {
 		for (int i=1; i<=57; i++) {
 			int whole = 12 + (i-1)/3;
 			int tenths = ((i-1)%3)*3;
-			float threshold = (float)((whole*10+tenths)/10f);
+			float threshold = (whole*10+tenths)/10f;
 			if (V_rigidbody > threshold && !has_show [i]) {
 				has_show[i]=true;
 				string label = tenths == 0 ? ""+whole : whole+"."+tenths+"f";

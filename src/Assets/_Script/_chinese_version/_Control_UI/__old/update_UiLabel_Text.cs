@@ -37,7 +37,7 @@ public class update_UiLabel_Text : MonoBehaviour {
 			if(Billboard.Current_car_id[your_rank - 1] == ""){
 				uilabel.text = "暂 无";
 			}else{
-				byte Current_car_id = (byte)System.Convert.ToByte(Billboard.Current_car_id[your_rank - 1]);
+				byte Current_car_id = System.Convert.ToByte(Billboard.Current_car_id[your_rank - 1]);
 				switch(Current_car_id){
 				case 0:
 					uilabel.text = "威酷";

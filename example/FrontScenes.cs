@@ -24,7 +24,7 @@ public static class FrontScenes
 
 		Engine.RegisterScene("splash_scene_01", () => SceneKit.Quiet(() => SceneKit.Build(
 			"Splash Splash get_base_time_for_Splash",
-			"Splash/touchScreen_continue UISprite auto_aphalp_change",
+			"Splash/touchScreen_continue UISprite auto_alpha_change",
 			"Splash/loading !",
 			"Splash.Wheels = *2",
 			"touchScreen_continue.ui_sprite = touchScreen_continue")));

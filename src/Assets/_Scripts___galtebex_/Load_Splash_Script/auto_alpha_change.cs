@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class auto_aphalp_change : MonoBehaviour {
+public class auto_alpha_change : MonoBehaviour {
 	
 	public UISprite ui_sprite;
 	public int change_type=1;

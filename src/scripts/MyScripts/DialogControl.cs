@@ -121,13 +121,13 @@ public class DialogControl : MonoBehaviour {
 	}
 	
 	public void showModifyPwdOKDialog(){
-			dialogST = 0x3F;
+			dialogST = DIALOG_ST_OK_MODIFY_PWD;
 			lab_content.text = "密码修改成功!";
 			panel_Dialog.SetActive(true);
 	}
 	
 	public void showModifyPwdErrDialog(){
-			dialogST = 0x0E;
+			dialogST = DIALOG_ST_ERR_MODIFY_PWD;
 			lab_content.text = "修改密码失败";
 			panel_Dialog.SetActive(true);
 	}
@@ -149,24 +149,24 @@ public class DialogControl : MonoBehaviour {
 	
 	
 	public void showDialogReging(){  //正在注册中。。。
-		dialogST = 0x5C;
+		dialogST = DIALOG_ST_QUICK_REG;
 		lab_content.text = "注册中，请等待...";
 		panel_Dialog.SetActive(true);	
 	}
 	public void show_Modify_PassWording(){ //修改密码中
-		dialogST = 0x5F;
+		dialogST = DIALOG_ST_MODIFY_PASSWORD;
 		lab_content.text = "修改密码中，请等待...";
 		panel_Dialog.SetActive(true);
 	}
 	
 	public void showDialogModifyNameing(){
-		dialogST = 0x5D;
+		dialogST = DIALOG_ST_MODIFY_NAME;
 		lab_content.text = "昵称修改中，请等待...";
 		panel_Dialog.SetActive(true);
 	}
 	
 	public void showDialogModifyResult(bool isSuccess){
-		dialogST = 0x5D;
+		dialogST = DIALOG_ST_MODIFY_NAME;
 		if(isSuccess){
 			lab_content.text = "昵称修改成功，点击返回继续";
 		}else{
@@ -176,7 +176,7 @@ public class DialogControl : MonoBehaviour {
 	}
 	
 	public void showDialogQuickRegResult(string playerLoginName, string playerLoginPwd, string playerName){
-		dialogST = 0x5C;
+		dialogST = DIALOG_ST_QUICK_REG;
 		lab_content.text = 
 			"登录名: " + playerLoginName + "\r\n" + 
 			"密码: " + playerLoginPwd + "\r\n" + 
@@ -186,7 +186,7 @@ public class DialogControl : MonoBehaviour {
 	
 	
 	public void showDialogAbout(){
-		dialogST = 0x5B;
+		dialogST = DIALOG_ST_ABOUT;
 		lab_content.text = 
 			"关于\r\n" + 
 			"游戏名称：" + "KO对战网游" + "\r\n" + 
@@ -198,7 +198,7 @@ public class DialogControl : MonoBehaviour {
 	}
 	
 	public void showShopBuyItem(int itemID, int price, string priceName, string expTime){
-		dialogST = 0x5E;
+		dialogST = DIALOG_ST_SHOP_BUY;
 		lab_content.text = 
 			"确认购买道具：" + "\r\n" + 
 			CS2WebServer.DataStruct.Pool_ItemData.itemDataDict[itemID].itemName + "\r\n" + 
@@ -208,7 +208,7 @@ public class DialogControl : MonoBehaviour {
 		panel_Dialog.SetActive(true);
 	}
 	public void showShopBuyKOB(int kob, int price){
-		dialogST = 0x50;
+		dialogST = DIALOG_ST_SHOP_RECHARGE;
 		lab_content.text = 
 			"确认购买道具：" + "\r\n" + 
 			"KO币" + kob + "个" + "\r\n" + 
@@ -250,13 +250,13 @@ public class DialogControl : MonoBehaviour {
 		switch(dialogST){
 			
 		
-		     case 0x5E:
+		     case DIALOG_ST_SHOP_BUY:
 
        		         break;
-		    case 0x01:
+		    case DIALOG_ST_ERR_BASEIP:
 			         webLogic.resetDownloadBaseIP();
 			         break;
-		     case 0x3D:
+		     case DIALOG_ST_OK_QUICKREG:
 		    
                  		string nickname =  input_change_nickName.value.Trim();
 						
@@ -280,25 +280,25 @@ public class DialogControl : MonoBehaviour {
 					   	
        		         	Login_UIControl.btn_Name_your__nickName(nickname);
        		         break;
-		     case 0x3C:
+		     case DIALOG_ST_OK_REG:
                 	    
 		        this.Panel_login_01.SetActiveRecursively(true);
 		     
 		
 		         break;
-             case 0x0A:
-		     case 0x0C:
+             case DIALOG_ST_ERR_LOGIN:
+		     case DIALOG_ST_ERR_QUICK_REG:
 	
 				 this.Panel_login_01.SetActiveRecursively(true);
 		
 			     	break;
-		    case 0x0B:
+		    case DIALOG_ST_ERR_REG:
 		
 			  	   this.Panel_login_register_01.SetActiveRecursively(true);
 			       this.Panel_login_register_01.GetComponent<Panel_login_register>().contrl_show_on_enter();
 			  
 		          break;
-             case 0x3F:
+             case DIALOG_ST_OK_MODIFY_PWD:
 		  			 switch(Panel_Login_Change_Code.current_ST){
 					 
                           case 0x01:
@@ -316,23 +316,23 @@ public class DialogControl : MonoBehaviour {
 							   break;
 					 }
               break;
-		     case 0x0E:
+		     case DIALOG_ST_ERR_MODIFY_PWD:
 			
 		            this.Panel_login_change_Code___obj.SetActiveRecursively(true);
                     this.Panel_login_change_Code___obj.GetComponent<Panel_Login_Change_Code>().contrl_show_on_enter();
 		   break;
 		 
-		 case 0x02:
-		 case 0x03:
-		 case 0x04:
-		 case 0x05:
-		 case 0x06:
-		 case 0x07:
-		 case 0x08:
-		 case 0x09:
+		 case DIALOG_ST_ERR_SCONFIG:
+		 case DIALOG_ST_ERR_NOTICE:
+		 case DIALOG_ST_ERR_MONSTER:
+		 case DIALOG_ST_ERR_ITEM:
+		 case DIALOG_ST_ERR_VIP:
+		 case DIALOG_ST_ERR_WEAPON:
+		 case DIALOG_ST_ERR_AIGLOBEDATA:
+		 case DIALOG_ST_ERR_AIDATA:
 			webLogic.resetReadGameServerConfig();
 			break;
-		 case 0x50:
+		 case DIALOG_ST_SHOP_RECHARGE:
 			break;
 			
 		 case DIALOG_VERSION_OLD:
@@ -348,7 +348,7 @@ public class DialogControl : MonoBehaviour {
 		
 		//不能去关闭它
 		
-		if(dialogST != 0x3D){
+		if(dialogST != DIALOG_ST_OK_QUICKREG){
 		  panel_Dialog.SetActive(false);
 		  dialogST = DIALOG_ST_NONE;   //只要点击确定按钮，那么对话框框一定会消失
 		}
@@ -357,12 +357,12 @@ public class DialogControl : MonoBehaviour {
 	
 	public void clickDialogBack(){ 
 		switch(dialogST){
-			case 0x1:
+			case DIALOG_ST_ERR_BASEIP:
 				
                 webLogic.resetDownloadBaseIP();
        		   
 				break;
-		     case 0x3D:
+		     case DIALOG_ST_OK_QUICKREG:
 			
 			     if(MaskUIControl.isShowMaskNow){
 		
@@ -372,24 +372,24 @@ public class DialogControl : MonoBehaviour {
                 	this.panel_dialog.btn_return();
 		
 		         break;
-		     case 0x3C:
+		     case DIALOG_ST_OK_REG:
                 	    
 		        this.Panel_login_01.SetActiveRecursively(true);
 		
 		         break;
-             case 0x0A:
-		     case 0x0C:
+             case DIALOG_ST_ERR_LOGIN:
+		     case DIALOG_ST_ERR_QUICK_REG:
 	
 			     this.Panel_login_01.SetActiveRecursively(true);
 		
 			     	break;
-		     case 0x0B:
+		     case DIALOG_ST_ERR_REG:
 			
 			       this.Panel_login_register_01.SetActiveRecursively(true);
 		           this.Panel_login_register_01.GetComponent<Panel_login_register>().contrl_show_on_enter();
 			  
 		          break;
-             case 0x3F:
+             case DIALOG_ST_OK_MODIFY_PWD:
 					 switch(Panel_Login_Change_Code.current_ST){
 					 
                           case 0x01:
@@ -408,19 +408,19 @@ public class DialogControl : MonoBehaviour {
 					 }
 
                     break;
-		     case 0x0E:
+		     case DIALOG_ST_ERR_MODIFY_PWD:
 			
 		            this.Panel_login_change_Code___obj.SetActiveRecursively(true);
                     this.Panel_login_change_Code___obj.GetComponent<Panel_Login_Change_Code>().contrl_show_on_enter();
 		           break;
-		case 0x02:
-		case 0x03:
-		case 0x04:
-		case 0x05:
-		case 0x06:
-		case 0x07:
-		case 0x08:
-		case 0x09:
+		case DIALOG_ST_ERR_SCONFIG:
+		case DIALOG_ST_ERR_NOTICE:
+		case DIALOG_ST_ERR_MONSTER:
+		case DIALOG_ST_ERR_ITEM:
+		case DIALOG_ST_ERR_VIP:
+		case DIALOG_ST_ERR_WEAPON:
+		case DIALOG_ST_ERR_AIGLOBEDATA:
+		case DIALOG_ST_ERR_AIDATA:
 			webLogic.resetReadGameServerConfig();
 			break;
 		}

@@ -85,9 +85,9 @@ public class ShadowFellow : MonoBehaviour {
                 this.aiTarget[2] = GameObject.FindGameObjectWithTag("AI_car3").transform;
                 this.aiTarget[3] = GameObject.FindGameObjectWithTag("AI_car4").transform;
                 this.aiTarget[4] = GameObject.FindGameObjectWithTag("AI_car5").transform;
-                GameObject[] tempArr1 = GameObject.FindGameObjectsWithTag("belong_to_add_ai");
-                for (int i2 = 0; i2 < tempArr1.Length; i2++) {
-                    this.bcdTargets[i2] = tempArr1[i2].transform;
+                GameObject[] addAiCars = GameObject.FindGameObjectsWithTag("belong_to_add_ai");
+                for (int i = 0; i < addAiCars.Length; i++) {
+                    this.bcdTargets[i] = addAiCars[i].transform;
                 }
             }
             else

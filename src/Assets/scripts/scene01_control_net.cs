@@ -749,15 +749,15 @@ public class scene01_control_net : MonoBehaviour
 
 	public void assign_sliver_value()
 	{
-		int value_1=sliver_count/10;
-		int value_2=sliver_count%10;
-		if(value_2>0)
+		int gold_count=sliver_count/10;
+		int sliver_rest=sliver_count%10;
+		if(sliver_rest>0)
 		{
-			value_1=value_1+1;
+			gold_count=gold_count+1;
 		}
 
-		Panel_Result.assign___sliver_value(sliver_count,value_1);
-		totalALL_net.your_money +=value_1;
+		Panel_Result.assign___sliver_value(sliver_count,gold_count);
+		totalALL_net.your_money +=gold_count;
 		PlayerPrefs.SetInt(PlayerPrefs.GetString("playerLoginName")+"_your_money",totalALL_net.your_money);
    		PlayerPrefs.Save();
 	}
